@@ -1,0 +1,10 @@
+using System.Drawing ;
+
+namespace TalvoVik
+{
+	public interface ITextBoxMarginCustomisePainter
+	{
+		int GetMarginWidth() ;
+		void Draw( Graphics gfx, Rectangle rcDraw, bool rightToLeft ) ;
+	}
+}
