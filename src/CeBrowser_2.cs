@@ -78,9 +78,8 @@ namespace TalvoVik
                     
 
                     // The records are packed back to back, so the next one starts
-                    // SizeOf(CE_FIND_DATA) bytes further on. ToInt32 limits this pointer
-                    // arithmetic to a 32-bit address.
-                    tem = new IntPtr(tem.ToInt32() + (Marshal.SizeOf(foundData)));
+                    // SizeOf(CE_FIND_DATA) bytes further on.
+                    tem = new IntPtr(tem.ToInt64() + (Marshal.SizeOf(foundData)));
                     cFound = cFound - 1;
                 } // while (cFound > 0)
             }

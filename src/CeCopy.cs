@@ -10,7 +10,6 @@ using NLog;
 
 namespace TalvoVik
 {
-    public enum CeCopyEvent {CopyStart, CopyInProgress, CopyEnd}; 
     public class CeFileCopyArg : EventArgs
     {
         public CeFileCopyArg(CeCopyEvent _copy_event, string _filename, string _source_folder_path, string _dest_folder_path, uint _filesize, uint _bytes_left, uint _bytes_copied)

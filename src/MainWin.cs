@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Globalization;
 using System.Management;
-using TalvoVik.Tabs;
 using System.Collections;
 using System.Net.NetworkInformation;
 using System.Drawing.Drawing2D;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BasicPhone;
 using TalvoVik.Properties;
 
 namespace TalvoVik

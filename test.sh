@@ -1,0 +1,9 @@
+#!/bin/sh
+# Builds the program, the stand-ins and the tests, then runs the tests under Mono.
+set -e
+cd "$(dirname "$0")"
+[ -n "$DISPLAY" ] || exec xvfb-run -a -s "-screen 0 1280x1024x24" sh "$0" "$@"
+dotnet build tests/mDesktop.Tests.csproj -nologo -v q
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# A home of its own keeps the tests' registry (Mono keeps it under ~/.mono) apart from the user's.
+HOME=$(mktemp -d) MONO_IOMAP=all mono "$runner" tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
