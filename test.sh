@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")"
 [ -n "$DISPLAY" ] || exec xvfb-run -a -s "-screen 0 1280x1024x24" sh "$0" "$@"
 dotnet build tests/mDesktop.Tests.csproj -nologo -v q
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner is copied beside the tests, so that the program's start-up folder holds the phone's client.
+cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 # A home of its own keeps the tests' registry (Mono keeps it under ~/.mono) apart from the user's.
-HOME=$(mktemp -d) MONO_IOMAP=all mono "$runner" tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
+HOME=$(mktemp -d) MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
