@@ -1,9 +1,12 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace TalvoVik
 {
 	/// <summary>
-	/// The Phone tab: the dial pad, and a tab for each line that is talking.
+	/// The Phone tab: a dial pad writing into Dialinput, with the contacts beside it, and a tab
+	/// for each line that is talking (MainWin adds tabPage2 "Line1" and tabPage3 "Line2").
 	/// </summary>
 	public class PhoneDialWindow : UserControl
 	{
@@ -19,6 +22,8 @@ namespace TalvoVik
 
 		public TabPage tabPage3;
 
+		private static readonly string[] Keys = { "1", "2", "3", "4", "5", "6", "7", "8", "9", "*", "0", "#", "+" };
+
 		public PhoneDialWindow()
 		{
 			this.tabControl1 = new TabControl();
@@ -26,10 +31,96 @@ namespace TalvoVik
 			this.tabPage1 = new TabPage("Dial");
 			this.tabPage1.Name = "Dial";
 			this.Dialinput = new TextBox();
-			this.contactsControl = new PhoneWindow(1, (MainWin)MainWin.xxx);
+			this.Dialinput.Font = new Font("Tahoma", 14F);
+			this.Dialinput.Location = new Point(8, 8);
+			this.Dialinput.Width = 190;
+			this.Dialinput.KeyDown += new KeyEventHandler(this.Dialinput_KeyDown);
 			this.tabPage1.Controls.Add(this.Dialinput);
+			for (int i = 0; i < Keys.Length; i++)
+			{
+				this.tabPage1.Controls.Add(this.PadButton(Keys[i], 8 + (i % 3) * 64, 48 + (i / 3) * 40, new EventHandler(this.key_Click)));
+			}
+			this.tabPage1.Controls.Add(this.PadButton("\u2190", 72, 208, new EventHandler(this.backspace_Click)));
+			Button call = this.PadButton("Call", 136, 208, new EventHandler(this.call_Click));
+			call.ForeColor = Color.DarkGreen;
+			this.tabPage1.Controls.Add(call);
+			this.contactsControl = new PhoneWindow(1, (MainWin)MainWin.xxx);
+			this.contactsControl.Location = new Point(210, 8);
+			this.contactsControl.Size = new Size(230, 240);
+			this.contactsControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			this.contactsControl.PhoneNumberPicked += new EventHandler<PhoneWindow.PhoneNumberEventArgs>(this.contactsControl_PhoneNumberPicked);
+			this.tabPage1.Controls.Add(this.contactsControl);
 			this.tabControl1.Controls.Add(this.tabPage1);
+			this.tabControl1.ControlRemoved += new ControlEventHandler(this.tabControl1_ControlRemoved);
 			this.Controls.Add(this.tabControl1);
+		}
+
+		/// <summary>
+		/// Mono's TabControl can keep the index of a selected line page that is removed, and then
+		/// fails painting it: once the removal is done, the dial page is selected.
+		/// </summary>
+		private void tabControl1_ControlRemoved(object sender, ControlEventArgs e)
+		{
+			if (!this.IsHandleCreated)
+			{
+				return;
+			}
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				if (this.tabControl1.SelectedIndex >= this.tabControl1.TabCount)
+				{
+					this.tabControl1.SelectedIndex = 0;
+				}
+			}));
+		}
+
+		private Button PadButton(string text, int x, int y, EventHandler click)
+		{
+			Button button = new Button();
+			button.Text = text;
+			button.Font = new Font("Tahoma", 11F, FontStyle.Bold);
+			button.Bounds = new Rectangle(x, y, 60, 36);
+			button.Click += click;
+			return button;
+		}
+
+		private void key_Click(object sender, EventArgs e)
+		{
+			this.Dialinput.SelectedText = ((Button)sender).Text;
+			this.Dialinput.Focus();
+		}
+
+		private void backspace_Click(object sender, EventArgs e)
+		{
+			if (this.Dialinput.Text.Length > 0)
+			{
+				this.Dialinput.Text = this.Dialinput.Text.Substring(0, this.Dialinput.Text.Length - 1);
+			}
+			this.Dialinput.Focus();
+			this.Dialinput.SelectionStart = this.Dialinput.Text.Length;
+		}
+
+		private void call_Click(object sender, EventArgs e)
+		{
+			if (this.Dialinput.Text.Trim().Length > 0)
+			{
+				((MainWin)MainWin.xxx).ProcessDial(this.Dialinput.Text.Trim());
+			}
+		}
+
+		private void Dialinput_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == System.Windows.Forms.Keys.Enter)
+			{
+				e.SuppressKeyPress = true;
+				this.call_Click(sender, e);
+			}
+		}
+
+		private void contactsControl_PhoneNumberPicked(object sender, PhoneWindow.PhoneNumberEventArgs e)
+		{
+			this.Dialinput.Text = e.PhoneNumber;
+			this.Dialinput.Focus();
 		}
 	}
 }
