@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using TalvoVik;
+using Xunit;
+
+namespace mDesktop.Tests
+{
+	public class SmsTests
+	{
+		private static MAPI_MSG Message(string folder, string phone, int day, string text)
+		{
+			return new MAPI_MSG
+			{
+				folder_name = folder, from_phone = folder == "Inbox" ? phone : "", to_phone = folder == "Inbox" ? "" : phone,
+				from_name = "n", to_name = "n", msgtext = text, delivery_time = new SYSTEMTIME { Year = 2026, Month = 12, Day = (ushort)day, Hour = 9 }
+			};
+		}
+
+		[Fact]
+		public void AReplyIsSentThroughThePhoneAndFiledInSentItems()
+		{
+			using (TestPhone phone = new TestPhone("messages.txt", "Inbox|1|2026-12-13 18:02:00|Alice|+15550111|Me|5550100|Hi there\n"))
+			using (MainWin mainWin = phone.Connect())
+			{
+				mainWin.PressButton(2);
+				SMSView view = mainWin.smsviewWindow1;
+				Assert.Equal("Inbox", view.FolderCombo.SelectedItem);
+				view.SMSListView.Items[0].Selected = true;
+				view.inputBox.Text = "On my way";
+				MainWinTests.Field<Button>(view, "btnReply").PerformClick();
+				Assert.True(TestPhone.WaitFor(() => view.SentMsgList.Exists(m => m.msgtext == "On my way")));
+				Assert.Equal("+15550111", view.SentMsgList[0].to_phone);
+				Assert.Contains("Sent Items|0|", File.ReadAllText(Path.Combine(phone.Root, "phone", "messages.txt")));
+				mainWin.Close();
+			}
+		}
+
+		[Fact]
+		public void ThreadsJoinNumbersByTheirLastSevenDigits()
+		{
+			Logger.InitLogger();
+			SMSView view = new SMSView();
+			view.InboxMsgList.AddRange(new[]
+			{
+				Message("Inbox", "+15551234567", 2, "a"), Message("Inbox", "5551234567", 3, "b"),
+				Message("Inbox", "Ann <0011234567>", 4, "c"), Message("Inbox", "123", 5, "d")
+			});
+			view.SentMsgList.AddRange(new[] { Message("Sent Items", "1234567", 6, "e"), Message("Sent Items", "+447000000", 7, "f") });
+			view.CreateThreadedSms();
+			Assert.Equal(new[] { "a", "b", "c", "e" }, view.threaded_sms_dict["1234567"].ConvertAll(m => m.msgtext).ToArray());
+			Assert.Single(view.threaded_sms_dict["123"]);
+			List<MAPI_MSG> sentOnly = view.threaded_sms_dict["7000000"];
+			Assert.Equal(1800, sentOnly[0].delivery_time.Year);
+			Assert.Equal("f", sentOnly[1].msgtext);
+		}
+
+		[Fact]
+		public void EachFolderListsItsOwnMessagesAndOnlyTheInboxReplies()
+		{
+			Logger.InitLogger();
+			SMSView view = new SMSView();
+			view.InboxMsgList.Add(Message("Inbox", "5550111", 2, "in"));
+			view.SentMsgList.Add(Message("Sent Items", "5550122", 3, "sent"));
+			view.DeletedMsgList.Add(Message("Deleted Items", "5550133", 4, "gone"));
+			Form host = new Form();
+			host.Controls.Add(view);
+			host.Show();
+			view.CreateThreadedSms();
+			view.FolderCombo.SelectedItem = "Sent Items";
+			Assert.Single(view.SMSListView.Items);
+			Assert.Equal("To", view.SMSListView.Columns[0].Text);
+			Assert.False(view.inputBox.Visible);
+			view.FolderCombo.SelectedItem = "Deleted Items";
+			Assert.Equal("From", view.SMSListView.Columns[0].Text);
+			Assert.Contains("gone", view.SMSListView.Items[0].SubItems[1].Text);
+			view.FolderCombo.SelectedItem = "Inbox";
+			Assert.Equal(2, view.SMSListView.Items.Count);
+			Assert.True(view.inputBox.Visible);
+			host.Close();
+		}
+	}
+}
