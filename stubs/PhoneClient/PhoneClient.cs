@@ -396,7 +396,7 @@ namespace PhoneClient
 			}
 			info.storei = new STORE_INFORMATION { dwStoreSize = Clamp((ulong)drive.TotalSize), dwFreeSize = Clamp((ulong)drive.AvailableFreeSpace) };
 			int battery = this.store.GetInt("battery", 100);
-			info.powi = new SYSTEM_POWER_STATUS_EX2 { ACLineStatus = (byte)this.store.GetInt("ac_power", 0), BatteryLifePercent = (byte)battery, BatteryFlag = (byte)(battery > 66 ? 1 : battery > 33 ? 0 : 2), BackupBatteryLifePercent = 100 };
+			info.powi = new SYSTEM_POWER_STATUS_EX2 { ACLineStatus = (byte)this.store.GetInt("ac_power", 0), BatteryLifePercent = (byte)battery, BatteryFlag = (byte)(battery > 66 ? 1 : battery > 20 ? 0 : battery > 5 ? 2 : 4), BackupBatteryLifePercent = 100 };
 			this.Send(UserCommand.PHONE_SYSTEM_INFO, Bytes(info));
 		}
 
