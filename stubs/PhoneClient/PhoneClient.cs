@@ -231,6 +231,9 @@ namespace PhoneClient
 				case UserCommand.INPUT_EVENT:
 					this.Input(BitConverter.ToInt32(data, 0), BitConverter.ToInt32(data, 4), BitConverter.ToInt32(data, 8));
 					break;
+				case UserCommand.KEEP_ALIVE:
+					this.Send(UserCommand.PHONE_STATUS, Encoding.Unicode.GetBytes("idle"));
+					break;
 				case UserCommand.TITLE_BAR:
 					this.store.Load();
 					this.SendTitleBar();
