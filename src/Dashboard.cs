@@ -399,6 +399,7 @@ namespace TalvoVik
             // controls. The two are the same only when this is MainWin.dashboardWindow.
             MainWin.dashboardWindow.Controls.Add(dp);
             this.RefreshAll();
+            this.SavePanelsPrefs();
         }
 
         public void Remove(DashPanel dp)

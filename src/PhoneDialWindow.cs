@@ -31,17 +31,17 @@ namespace TalvoVik
 			this.tabPage1 = new TabPage("Dial");
 			this.tabPage1.Name = "Dial";
 			this.Dialinput = new TextBox();
-			this.Dialinput.Font = new Font("Tahoma", 14F);
+			this.Dialinput.Font = new Font("Tahoma", 12F);
 			this.Dialinput.Location = new Point(8, 8);
 			this.Dialinput.Width = 190;
 			this.Dialinput.KeyDown += new KeyEventHandler(this.Dialinput_KeyDown);
 			this.tabPage1.Controls.Add(this.Dialinput);
 			for (int i = 0; i < Keys.Length; i++)
 			{
-				this.tabPage1.Controls.Add(this.PadButton(Keys[i], 8 + (i % 3) * 64, 48 + (i / 3) * 40, new EventHandler(this.key_Click)));
+				this.tabPage1.Controls.Add(this.PadButton(Keys[i], 8 + (i % 3) * 64, 34 + (i / 3) * 28, new EventHandler(this.key_Click)));
 			}
-			this.tabPage1.Controls.Add(this.PadButton("\u2190", 72, 208, new EventHandler(this.backspace_Click)));
-			Button call = this.PadButton("Call", 136, 208, new EventHandler(this.call_Click));
+			this.tabPage1.Controls.Add(this.PadButton("\u2190", 72, 146, new EventHandler(this.backspace_Click)));
+			Button call = this.PadButton("Call", 136, 146, new EventHandler(this.call_Click));
 			call.ForeColor = Color.DarkGreen;
 			this.tabPage1.Controls.Add(call);
 			this.contactsControl = new PhoneWindow(1, (MainWin)MainWin.xxx);
@@ -79,7 +79,7 @@ namespace TalvoVik
 			Button button = new Button();
 			button.Text = text;
 			button.Font = new Font("Tahoma", 11F, FontStyle.Bold);
-			button.Bounds = new Rectangle(x, y, 60, 36);
+			button.Bounds = new Rectangle(x, y, 60, 26);
 			button.Click += click;
 			return button;
 		}

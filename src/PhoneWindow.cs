@@ -122,6 +122,15 @@ namespace TalvoVik
 			this.listView.EndUpdate();
 		}
 
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (this.Visible)
+			{
+				this.ShowAllContacts();
+			}
+		}
+
 		public void RefreshFavorites()
 		{
 			this.ShowAllContacts();
