@@ -21,7 +21,7 @@ namespace TalvoVik
 			Label label = new Label();
 			label.Location = new Point(12, 12);
 			label.Size = new Size(236, 40);
-			label.Text = "CalvaVio mDesktop\nVersion " + (Program.APP_VERSION / 100) + "." + (Program.APP_VERSION % 100).ToString("00");
+			label.Text = "CalvaVio mDesktop\nVersion " + Program.VersionText(Program.APP_VERSION);
 			Button okButton = new Button();
 			okButton.Text = "OK";
 			okButton.DialogResult = DialogResult.OK;

@@ -1396,7 +1396,7 @@ namespace TalvoVik
 			}
 		}
 
-		private string GetUniqueId()
+		internal string GetUniqueId()
 		{
 			string addresses = "";
 			NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
