@@ -18,7 +18,7 @@ namespace mDesktop.Tests
 		}
 
 		[Fact]
-		public void AReplyIsSentThroughThePhoneAndFiledInSentItems()
+		public void AReplyIsSentThroughThePhoneAndMessagesAreMarkedReadAndDeletedThere()
 		{
 			using (TestPhone phone = new TestPhone("messages.txt", "Inbox|1|2026-12-13 18:02:00|Alice|+15550111|Me|5550100|Hi there\n"))
 			using (MainWin mainWin = phone.Connect())
@@ -32,6 +32,13 @@ namespace mDesktop.Tests
 				Assert.True(TestPhone.WaitFor(() => view.SentMsgList.Exists(m => m.msgtext == "On my way")));
 				Assert.Equal("+15550111", view.SentMsgList[0].to_phone);
 				Assert.Contains("Sent Items|0|", File.ReadAllText(Path.Combine(phone.Root, "phone", "messages.txt")));
+
+				SYSTEMTIME received = view.InboxMsgList[0].delivery_time;
+				mainWin.ToggleSMS(received);
+				Assert.True(TestPhone.WaitFor(() => view.InboxMsgList.Count == 1 && view.InboxMsgList[0].unread == 0));
+				mainWin.DeleteSMS(received);
+				Assert.True(TestPhone.WaitFor(() => view.InboxMsgList.Count == 0 && view.DeletedMsgList.Count == 1));
+				Assert.Equal("Hi there", view.DeletedMsgList[0].msgtext);
 				mainWin.Close();
 			}
 		}
