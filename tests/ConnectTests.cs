@@ -10,7 +10,7 @@ namespace mDesktop.Tests
 	public class ConnectTests
 	{
 		[Fact]
-		public void ConnectCopiesTheClientToThePhoneAndShowsItsStateUntilDisconnect()
+		public void ConnectCopiesTheClientToThePhoneAndShowsItsStateUntilDisconnectAndAgain()
 		{
 			using (TestPhone phone = new TestPhone("state.txt", "operator=Test Net\nbattery=42\nmissed_calls=3\nsignal=50\n"))
 			using (MainWin mainWin = phone.Connect())
@@ -29,6 +29,8 @@ namespace mDesktop.Tests
 				MainWinTests.Field<ToolStripMenuItem>(mainWin, "disconnectToolStripMenuItem").PerformClick();
 				Assert.Equal("Disconnected", mainWin.lbl_Operater.Text);
 				Assert.False(MainWin.ConnectedState);
+				mainWin.btn_Connect_Click(null, null);
+				Assert.True(TestPhone.WaitFor(() => MainWin.ConnectedState && mainWin.lbl_Operater.Text == "Test Net"));
 				mainWin.Close();
 			}
 		}
