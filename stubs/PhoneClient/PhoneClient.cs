@@ -391,13 +391,13 @@ namespace PhoneClient
 				if (parts[0] == "MemTotal") total = ulong.Parse(parts[1]) * 1024;
 				if (parts[0] == "MemAvailable") free = ulong.Parse(parts[1]) * 1024;
 			}
-			info.memi = new MEMORYSTATUS { dwLength = 32, dwTotalPhys = Clamp(total), dwAvailPhys = Clamp(free), dwMemoryLoad = total == 0 ? 0 : (uint)(100 - free * 100 / total) };
+			info.memi = new MEMORYSTATUS { dwLength = 32, dwTotalPhys = Clamp(total), dwAvailPhys = Free(total, free), dwMemoryLoad = total == 0 ? 0 : (uint)(100 - free * 100 / total) };
 			DriveInfo drive = new DriveInfo(Path.GetPathRoot(this.store.Root));
 			foreach (DriveInfo d in DriveInfo.GetDrives().Where(d => this.store.Root.StartsWith(d.Name) && d.Name.Length > drive.Name.Length))
 			{
 				drive = d;
 			}
-			info.storei = new STORE_INFORMATION { dwStoreSize = Clamp((ulong)drive.TotalSize), dwFreeSize = Clamp((ulong)drive.AvailableFreeSpace) };
+			info.storei = new STORE_INFORMATION { dwStoreSize = Clamp((ulong)drive.TotalSize), dwFreeSize = Free((ulong)drive.TotalSize, (ulong)drive.AvailableFreeSpace) };
 			int battery = this.store.GetInt("battery", 100);
 			info.powi = new SYSTEM_POWER_STATUS_EX2 { ACLineStatus = (byte)this.store.GetInt("ac_power", 0), BatteryLifePercent = (byte)battery, BatteryFlag = (byte)(battery > 66 ? 1 : battery > 20 ? 0 : battery > 5 ? 2 : 4), BackupBatteryLifePercent = 100 };
 			this.Send(UserCommand.PHONE_SYSTEM_INFO, Bytes(info));
@@ -406,6 +406,15 @@ namespace PhoneClient
 		private static uint Clamp(ulong value)
 		{
 			return (uint)Math.Min(value, uint.MaxValue);
+		}
+
+		/// <summary>
+		/// The free part of a size cut to 32 bits, so that the part in use stays true.
+		/// </summary>
+		private static uint Free(ulong total, ulong free)
+		{
+			ulong used = total - free;
+			return used >= Clamp(total) ? 0 : (uint)(Clamp(total) - used);
 		}
 
 		private void SendContacts()
