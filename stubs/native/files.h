@@ -244,6 +244,19 @@ static int find_next_entry(HANDLE_ENTRY *e, char *name, size_t size, struct stat
 	return 0;
 }
 
+/* Clears a find record and fills its head and name from the next entry of the search h. */
+static int find_fill_entry(intptr_t h, void *data, size_t size, FIND_HEAD *head, uint16_t *name, struct stat *st)
+{
+	char found[1024];
+	HANDLE_ENTRY *e = get_handle(h);
+	memset(data, 0, size);
+	if (e == NULL || !find_next_entry(e, found, sizeof found, st))
+		return 0;
+	fill_head(head, st);
+	to_utf16(name, found, 260);
+	return 1;
+}
+
 /* Starts a search for a folder and a name pattern; returns the handle or -1. */
 static intptr_t find_open(const char *pattern_path)
 {

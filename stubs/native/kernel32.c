@@ -52,15 +52,8 @@ int CreateDirectory(const char *name, void *security)
 
 static int find_fill(intptr_t h, WIN32_FIND_DATA *data)
 {
-	char name[1024];
 	struct stat st;
-	HANDLE_ENTRY *e = get_handle(h);
-	memset(data, 0, sizeof *data);
-	if (e == NULL || !find_next_entry(e, name, sizeof name, &st))
-		return 0;
-	fill_head(&data->head, &st);
-	to_utf16(data->name, name, 260);
-	return 1;
+	return find_fill_entry(h, data, sizeof *data, &data->head, data->name, &st);
 }
 
 intptr_t FindFirstFile(const uint16_t *pattern, WIN32_FIND_DATA *data)

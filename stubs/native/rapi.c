@@ -129,15 +129,10 @@ int CeSetFileAttributes(const uint16_t *name, uint32_t attributes)
 
 static int find_fill(intptr_t h, CE_FIND_DATA *data)
 {
-	char name[1024];
 	struct stat st;
-	HANDLE_ENTRY *e = get_handle(h);
-	memset(data, 0, sizeof *data);
-	if (e == NULL || !find_next_entry(e, name, sizeof name, &st))
+	if (!find_fill_entry(h, data, sizeof *data, &data->head, data->name, &st))
 		return 0;
-	fill_head(&data->head, &st);
 	data->oid = (uint32_t)st.st_ino;
-	to_utf16(data->name, name, 260);
 	return 1;
 }
 
