@@ -25,15 +25,21 @@ namespace mDesktop.Tests
 			return phone;
 		}
 
+		private static PicturesView OpenPicturesTab(MainWin mainWin)
+		{
+			mainWin.PressButton(5);
+			PicturesView view = MainWinTests.Field<PicturesView>(mainWin, "picturesviewWindow1");
+			Assert.True(TestPhone.WaitFor(() => view.ThumbListView.Items.Count == 3 && !view.thumbsLoading));
+			return view;
+		}
+
 		[Fact]
 		public void ThePicturesTabShowsTheFolderAndAThumbnailOfEachPicture()
 		{
 			using (TestPhone phone = PhoneWithPictures())
 			using (MainWin mainWin = phone.Connect())
 			{
-				mainWin.PressButton(5);
-				PicturesView view = MainWinTests.Field<PicturesView>(mainWin, "picturesviewWindow1");
-				Assert.True(TestPhone.WaitFor(() => view.ThumbListView.Items.Count == 3 && !view.thumbsLoading));
+				PicturesView view = OpenPicturesTab(mainWin);
 				Assert.Equal(new object[] { "Trip", true }, new object[] { view.ThumbListView.Items[0].Text, view.ThumbListView.Items[0].Tag });
 				Assert.Equal("a.png", view.ThumbListView.Items[1].Text);
 				Assert.Equal(false, view.ThumbListView.Items[2].Tag);
@@ -55,9 +61,7 @@ namespace mDesktop.Tests
 			using (TestPhone phone = PhoneWithPictures())
 			using (MainWin mainWin = phone.Connect())
 			{
-				mainWin.PressButton(5);
-				PicturesView view = MainWinTests.Field<PicturesView>(mainWin, "picturesviewWindow1");
-				Assert.True(TestPhone.WaitFor(() => view.ThumbListView.Items.Count == 3 && !view.thumbsLoading));
+				PicturesView view = OpenPicturesTab(mainWin);
 				view.ThumbListView.Items[2].Selected = true;
 				view.OpenSelected();
 				PictureShowDialog dialog = (PictureShowDialog)view.FindForm().OwnedForms[0];
