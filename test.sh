@@ -7,4 +7,11 @@ dotnet build tests/mDesktop.Tests.csproj -nologo -v q
 # The runner is copied beside the tests, so that the program's start-up folder holds the phone's client.
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 # A home of its own keeps the tests' registry (Mono keeps it under ~/.mono) apart from the user's.
-HOME=$(mktemp -d) MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
+home=$(mktemp -d)
+HOME=$home MDESKTOP_CRASH_DIR=$home/crash MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
+# The program's crash handler ends the process with exit code 0 after writing a crash report.
+if [ -e "$home/crash/report.txt" ]; then
+	grep -A3 ",Fatal," "$home/Desktop/mDesktop_log.csv" || true
+	echo "The tests crashed the program." >&2
+	exit 1
+fi

@@ -26,7 +26,7 @@ namespace TalvoVik
 
 		public PhoneDialWindow()
 		{
-			this.tabControl1 = new TabControl();
+			this.tabControl1 = new LineTabControl();
 			this.tabControl1.Dock = DockStyle.Fill;
 			this.tabPage1 = new TabPage("Dial");
 			this.tabPage1.Name = "Dial";
@@ -51,27 +51,39 @@ namespace TalvoVik
 			this.contactsControl.PhoneNumberPicked += new EventHandler<PhoneWindow.PhoneNumberEventArgs>(this.contactsControl_PhoneNumberPicked);
 			this.tabPage1.Controls.Add(this.contactsControl);
 			this.tabControl1.Controls.Add(this.tabPage1);
-			this.tabControl1.ControlRemoved += new ControlEventHandler(this.tabControl1_ControlRemoved);
 			this.Controls.Add(this.tabControl1);
 		}
 
 		/// <summary>
-		/// Mono's TabControl can keep the index of a selected line page that is removed, and then
-		/// fails painting it: once the removal is done, the dial page is selected.
+		/// Mono's TabControl fails when the selected line page is removed with the focus on it, as
+		/// after End Call: it reads the removed page as the selected one. The dial page is selected
+		/// before a selected page goes.
 		/// </summary>
-		private void tabControl1_ControlRemoved(object sender, ControlEventArgs e)
+		private class LineTabControl : TabControl
 		{
-			if (!this.IsHandleCreated)
+			protected override Control.ControlCollection CreateControlsInstance()
 			{
-				return;
+				return new LineControlCollection(this);
 			}
-			this.BeginInvoke(new MethodInvoker(delegate
+
+			private class LineControlCollection : TabControl.ControlCollection
 			{
-				if (this.tabControl1.SelectedIndex >= this.tabControl1.TabCount)
+				private TabControl owner;
+
+				public LineControlCollection(TabControl owner) : base(owner)
 				{
-					this.tabControl1.SelectedIndex = 0;
+					this.owner = owner;
 				}
-			}));
+
+				public override void Remove(Control value)
+				{
+					if (value == this.owner.SelectedTab && this.owner.TabCount > 1)
+					{
+						this.owner.SelectedIndex = 0;
+					}
+					base.Remove(value);
+				}
+			}
 		}
 
 		private Button PadButton(string text, int x, int y, EventHandler click)

@@ -185,7 +185,8 @@ namespace TalvoVik
 			{
 				NewContactDialog select = new NewContactDialog(NewContactDialog.NEW_CONTACT_DIALOG_SELECTPHONE_MODE, contact);
 				select.ShowDialog(this);
-				number = select.selectedPhoneNumber;
+				// The picker ends the number with the ";" that separates recipients.
+				number = select.selectedPhoneNumber.TrimEnd(';');
 				select.Dispose();
 			}
 			if (number.Length > 0 && this.PhoneNumberPicked != null)

@@ -33,10 +33,15 @@ namespace mDesktop.Tests
 				Assert.Equal("Alice Archer", dial.tabPage2.Text);
 				Assert.Same(dial.tabPage2, dial.tabControl1.SelectedTab);
 
+				// A click gives the button the focus before it runs.
+				mainWin.dlg_talking.End_Call_btn.Focus();
 				mainWin.dlg_talking.End_Call_btn.PerformClick();
 				Assert.True(TestPhone.WaitFor(() => dial.tabControl1.Controls.Count == 1));
 				dial.tabControl1.Refresh();
 				Application.DoEvents();
+				Assert.Same(dial.tabPage1, dial.tabControl1.SelectedTab);
+				Button(dial.tabPage1, "Call").PerformClick();
+				Assert.True(TestPhone.WaitFor(() => dial.tabControl1.Controls.Contains(dial.tabPage2)));
 				mainWin.Close();
 			}
 		}
@@ -47,6 +52,7 @@ namespace mDesktop.Tests
 			using (TestPhone phone = new TestPhone())
 			using (MainWin mainWin = phone.Connect())
 			{
+				mainWin.PressButton(1);
 				PhoneDialWindow dial = mainWin.phoneDialWindow1;
 				mainWin.ProcessDial("5550111");
 				Assert.True(TestPhone.WaitFor(() => dial.tabControl1.Controls.Contains(dial.tabPage2)));
@@ -58,6 +64,13 @@ namespace mDesktop.Tests
 				Assert.False(mainWin.dlg_incoming_call.Visible);
 				Assert.Equal("Bob", dial.tabPage3.Text);
 				Assert.Same(dial.tabPage3, dial.tabControl1.SelectedTab);
+
+				mainWin.dlg_talking_second.End_Call_btn.Focus();
+				mainWin.dlg_talking_second.End_Call_btn.PerformClick();
+				Assert.True(TestPhone.WaitFor(() => !dial.tabControl1.Controls.Contains(dial.tabPage3) && dial.tabControl1.Controls.Contains(dial.tabPage2)));
+				Application.DoEvents();
+				Assert.Same(dial.tabPage2, dial.tabControl1.SelectedTab);
+				Assert.Equal("5550111", dial.tabPage2.Text);
 				mainWin.Close();
 			}
 		}

@@ -201,6 +201,11 @@ namespace PhoneClient
 			{
 				this.EndCall(this.calls.FirstOrDefault(c => !c.OnHold) ?? this.calls[0]);
 			}
+			else if (parts[0] == "hangup")
+			{
+				// A caller who hangs up before an answer leaves a missed call, as a declined one does.
+				this.Ignore();
+			}
 		}
 
 		private string ContactName(string number)
