@@ -1394,6 +1394,11 @@ namespace TalvoVik
 					phoneWindow.RefreshFavorites();
 				}
 			}
+			DashPanel phonePanel = MainWin.dashboardWindow.GetPanelByType(DashPanel.panelType.phonePanel);
+			if (phonePanel != null)
+			{
+				((PhoneDialWindow)phonePanel.userPanel.Controls[0]).contactsControl.RefreshFavorites();
+			}
 		}
 
 		internal string GetUniqueId()
@@ -2688,6 +2693,11 @@ namespace TalvoVik
 				{
 					phoneWindow.ShowAllContacts();
 				}
+			}
+			DashPanel phonePanel = MainWin.dashboardWindow.GetPanelByType(DashPanel.panelType.phonePanel);
+			if (phonePanel != null)
+			{
+				((PhoneDialWindow)phonePanel.userPanel.Controls[0]).contactsControl.ShowAllContacts();
 			}
 			this.ContactsLoaded = true;
 			Logger.log.Trace("Leaving");

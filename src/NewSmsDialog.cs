@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace TalvoVik
 {
 	/// <summary>
-	/// Writes a new text message to a number typed in phoneBox or picked from the contacts.
+	/// Writes a new text message to the numbers typed in phoneBox or picked from the contacts.
 	/// </summary>
 	public class NewSmsDialog : Form
 	{
@@ -59,9 +59,13 @@ namespace TalvoVik
 			this.Controls.AddRange(new Control[] { toLabel, this.phoneBox, this.messageBox, send, cancel, this.contactsControl });
 		}
 
+		/// <summary>
+		/// phoneBox is a list of numbers separated by ";": a picked number is added to it.
+		/// </summary>
 		private void contactsControl_PhoneNumberPicked(object sender, PhoneWindow.PhoneNumberEventArgs e)
 		{
-			this.phoneBox.Text = e.PhoneNumber;
+			string to = this.phoneBox.Text.Trim();
+			this.phoneBox.Text = to.Length == 0 || to.EndsWith(";") ? to + e.PhoneNumber : to + ";" + e.PhoneNumber;
 			this.messageBox.Focus();
 		}
 
@@ -83,18 +87,31 @@ namespace TalvoVik
 			return number;
 		}
 
+		/// <summary>
+		/// Sends the text to each number of phoneBox.
+		/// </summary>
 		private void send_Click(object sender, EventArgs e)
 		{
-			string number = this.phoneBox.Text.Trim();
-			if (number.Length == 0 || this.messageBox.Text.Length == 0)
+			List<string> numbers = new List<string>();
+			foreach (string number in this.phoneBox.Text.Split(';'))
+			{
+				if (number.Trim().Length > 0)
+				{
+					numbers.Add(number.Trim());
+				}
+			}
+			if (numbers.Count == 0 || this.messageBox.Text.Length == 0)
 			{
 				return;
 			}
-			MySms sms;
-			sms.phone_num = number;
-			sms.to_name = this.RecipientName(number);
-			sms.sms_message = this.messageBox.Text;
-			this.mainWin.ProcessSms(sms);
+			foreach (string number in numbers)
+			{
+				MySms sms;
+				sms.phone_num = number;
+				sms.to_name = this.RecipientName(number);
+				sms.sms_message = this.messageBox.Text;
+				this.mainWin.ProcessSms(sms);
+			}
 			this.Close();
 		}
 	}

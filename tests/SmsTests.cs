@@ -44,6 +44,26 @@ namespace mDesktop.Tests
 		}
 
 		[Fact]
+		public void NewSmsSendsTheTextToEachNumberOfTheToBox()
+		{
+			using (TestPhone phone = new TestPhone("contacts.txt", "1|Alice|Archer||||+15550111|\n2|Bob|Baker||||+15550122|\n"))
+			using (MainWin mainWin = phone.Connect())
+			{
+				SMSView view = mainWin.smsviewWindow1;
+				NewSmsDialog dialog = new NewSmsDialog(PhoneWindow.contact_list, mainWin);
+				dialog.Show();
+				dialog.phoneBox.Text = "+15550111; ;+15550122;";
+				MainWinTests.Field<TextBox>(dialog, "messageBox").Text = "Meeting moved to 11.";
+				PhoneTests.Button(dialog, "&Send").PerformClick();
+				Assert.True(TestPhone.WaitFor(() => view.SentMsgList.Count == 2));
+				view.SentMsgList.Sort((a, b) => string.CompareOrdinal(a.to_phone, b.to_phone));
+				Assert.Equal(new[] { "+15550111", "+15550122" }, view.SentMsgList.ConvertAll(m => m.to_phone).ToArray());
+				Assert.Equal(new[] { "Alice Archer", "Bob Baker" }, view.SentMsgList.ConvertAll(m => m.to_name).ToArray());
+				mainWin.Close();
+			}
+		}
+
+		[Fact]
 		public void ThreadsJoinNumbersByTheirLastSevenDigits()
 		{
 			Logger.InitLogger();

@@ -185,9 +185,11 @@ namespace PhoneClient
 			}
 			else if (parts[0] == "sms" && parts.Length > 2)
 			{
+				// A sender in no contact is named by the number.
+				string sender = this.ContactName(parts[1]);
 				MAPI_MSG message = new MAPI_MSG
 				{
-					folder_name = "Inbox", unread = 1, from_phone = parts[1], from_name = this.ContactName(parts[1]), to_phone = this.store.Get("phone", ""),
+					folder_name = "Inbox", unread = 1, from_phone = parts[1], from_name = sender.Length > 0 ? sender : parts[1], to_phone = this.store.Get("phone", ""),
 					to_name = this.store.Get("owner", ""), msg_type = "SMS", msgtext = parts[2],
 					delivery_time = PhoneStore.ToSystemTime(DateTime.Now), last_edit_time = PhoneStore.ToSystemTime(DateTime.Now)
 				};
