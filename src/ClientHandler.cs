@@ -345,7 +345,8 @@ namespace TalvoVik
 			bool loading = BitConverter.ToInt32(data, 0) == 1;
 			int offset = BitConverter.ToInt32(data, 4);
 			IMG_FOLDER[] folders = new IMG_FOLDER[BitConverter.ToInt32(data, 8)];
-			int position = 12;
+			string path = ToStruct<IMG_FOLDER>(data, 12).folder;
+			int position = 12 + folderSize;
 			for (int i = 0; i < folders.Length; i++, position += folderSize)
 			{
 				folders[i] = ToStruct<IMG_FOLDER>(data, position);
@@ -363,7 +364,16 @@ namespace TalvoVik
 				thumbs.Add(thumb);
 			}
 			BMP_THUMBNAIL[] array = thumbs.ToArray();
-			return delegate { this.mainWin.UpdateThumbnailsPic(array, folders, loading, offset); };
+			return delegate
+			{
+				// The pictures views all show one folder: the thumbnails of a folder left, or of a
+				// load cancelled, are dropped.
+				PicturesView shown = (PicturesView)MainWin.picturesView[0];
+				if (shown.thumbsLoading && shown.CurrentFolder == path)
+				{
+					this.mainWin.UpdateThumbnailsPic(array, folders, loading, offset);
+				}
+			};
 		}
 	}
 }

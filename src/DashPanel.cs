@@ -135,6 +135,7 @@ namespace TalvoVik
 				case panelType.picturesPanel:
 					PicturesView pictures = new PicturesView(mainWin);
 					PicturesView picturesTab = (PicturesView)MainWin.picturesView[0];
+					pictures.SelectFolder(picturesTab.CurrentFolder);
 					foreach (Image image in picturesTab.ThumbImageList.Images)
 					{
 						pictures.ThumbImageList.Images.Add(image);

@@ -2648,6 +2648,7 @@ namespace TalvoVik
 					picturesView.EnableLoadingInfoPic(true);
 					picturesView.ThumbImageList.Images.Clear();
 					picturesView.ThumbListView.Items.Clear();
+					picturesView.SelectFolder(PicturesView.PicturesFolder);
 				}
 			}
 			for (int j = 0; j < MainWin.smsView.Count; j++)

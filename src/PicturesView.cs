@@ -82,9 +82,18 @@ namespace TalvoVik
 			button.Click += click;
 		}
 
-		private string CurrentFolder
+		public string CurrentFolder
 		{
 			get { return (string)this.comboBox1.SelectedItem; }
+		}
+
+		public void SelectFolder(string folder)
+		{
+			if (!this.comboBox1.Items.Contains(folder))
+			{
+				this.comboBox1.Items.Add(folder);
+			}
+			this.comboBox1.SelectedItem = folder;
 		}
 
 		public void EnableLoadingInfoPic(bool enable)
@@ -103,19 +112,19 @@ namespace TalvoVik
 		}
 
 		/// <summary>
-		/// Clears the thumbnails and asks the phone for those of another folder.
+		/// Asks the phone for the thumbnails of another folder, which every pictures view (the tab
+		/// and the dashboard's panel) shows.
 		/// </summary>
 		public void OpenFolder(string folder)
 		{
-			if (!this.comboBox1.Items.Contains(folder))
+			foreach (PicturesView view in MainWin.picturesView)
 			{
-				this.comboBox1.Items.Add(folder);
+				view.SelectFolder(folder);
+				view.ThumbListView.Items.Clear();
+				view.ThumbImageList.Images.Clear();
+				view.thumbsLoading = true;
+				view.EnableLoadingInfoPic(true);
 			}
-			this.comboBox1.SelectedItem = folder;
-			this.ThumbListView.Items.Clear();
-			this.ThumbImageList.Images.Clear();
-			this.thumbsLoading = true;
-			this.EnableLoadingInfoPic(true);
 			this.mainWin.ProcessGetPathThumbnails(folder);
 		}
 
@@ -128,10 +137,16 @@ namespace TalvoVik
 			}
 		}
 
+		/// <summary>
+		/// Stops the load in every pictures view: what has arrived stays, what comes after is dropped.
+		/// </summary>
 		private void cancel_Click(object sender, EventArgs e)
 		{
-			this.thumbsLoading = false;
-			this.EnableLoadingInfoPic(false);
+			foreach (PicturesView view in MainWin.picturesView)
+			{
+				view.thumbsLoading = false;
+				view.EnableLoadingInfoPic(false);
+			}
 			this.mainWin.UpdatePicTitlebar(true);
 		}
 

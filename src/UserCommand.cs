@@ -46,7 +46,7 @@ namespace TalvoVik
 		public const int PHONE_CONTACTS = 202;              // per contact: MyContact, int n, n MyContactPhone
 		public const int PHONE_SYSTEM_INFO = 203;           // MD_SYSTEM_INFO
 		public const int PHONE_SCREEN = 204;                // an image file
-		public const int PHONE_THUMBNAILS = 205;            // int loading, int offset, int folders, IMG_FOLDERs, then per picture: IMG_FOLDER name, int n, n bytes of image
+		public const int PHONE_THUMBNAILS = 205;            // int loading, int offset, int folders, IMG_FOLDER path, IMG_FOLDERs, then per picture: IMG_FOLDER name, int n, n bytes of image
 		public const int PHONE_PROGRESS = 206;              // int value, int pictures
 		public const int PHONE_PICTURES_LOADED = 207;       // int: 1 loaded, 0 loading
 		public const int PHONE_STATUS = 208;                // UTF-16 text

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using TalvoVik;
 using Xunit;
 
@@ -51,6 +52,58 @@ namespace mDesktop.Tests
 				Assert.True(TestPhone.WaitFor(() => !view.thumbsLoading));
 				Assert.Empty(view.ThumbListView.Items);
 				Assert.Equal("\\My Documents\\My Pictures\\Trip", view.comboBox1.SelectedItem);
+				mainWin.Close();
+			}
+		}
+
+		[Fact]
+		public void AfterCancelTheLoadingFoldersThumbnailsAreDropped()
+		{
+			using (TestPhone phone = PhoneWithPictures())
+			using (MainWin mainWin = phone.Connect())
+			{
+				string big = Path.Combine(phone.Root, "My Documents", "Big");
+				Directory.CreateDirectory(big);
+				for (int i = 0; i < 30; i++)
+				{
+					using (Bitmap bitmap = new Bitmap(640, 480))
+					{
+						bitmap.Save(Path.Combine(big, i + ".png"), ImageFormat.Png);
+					}
+				}
+				PicturesView view = OpenPicturesTab(mainWin);
+				view.OpenFolder("\\My Documents\\Big");
+				Assert.True(TestPhone.WaitFor(() => view.progressBar1.Visible));
+				view.buttonCancel.PerformClick();
+				Assert.True(view.comboBox1.Visible);
+
+				view.OpenFolder(PicturesView.PicturesFolder);
+				Assert.True(TestPhone.WaitFor(() => !view.thumbsLoading && !view.progressBar1.Visible));
+				Assert.Equal(new[] { "Trip", "a.png", "b.png" }, new[] { view.ThumbListView.Items[0].Text, view.ThumbListView.Items[1].Text, view.ThumbListView.Items[2].Text });
+				Assert.Equal(3, view.ThumbListView.Items.Count);
+				Assert.Equal(3, view.ThumbImageList.Images.Count);
+				mainWin.Close();
+			}
+		}
+
+		[Fact]
+		public void AFolderOpenedInTheDashboardPanelShowsInTheTabToo()
+		{
+			Registry.CurrentUser.CreateSubKey(ApplicationState.m_regPath).DeleteValue("p_DashboardPanels", false);
+			using (TestPhone phone = PhoneWithPictures())
+			using (MainWin mainWin = phone.Connect())
+			{
+				PicturesView tab = OpenPicturesTab(mainWin);
+				PicturesView panel = (PicturesView)MainWin.dashboardWindow.GetPanelByType(DashPanel.panelType.picturesPanel).userPanel.Controls[0];
+				panel.OpenFolder(panel.CurrentFolder + "\\Trip");
+				Assert.True(TestPhone.WaitFor(() => !tab.thumbsLoading));
+				Assert.Equal("\\My Documents\\My Pictures\\Trip", tab.comboBox1.SelectedItem);
+				Assert.Empty(tab.ThumbListView.Items);
+
+				tab.button1.PerformClick();
+				Assert.True(TestPhone.WaitFor(() => panel.ThumbListView.Items.Count == 3 && !panel.thumbsLoading));
+				Assert.Equal(PicturesView.PicturesFolder, panel.comboBox1.SelectedItem);
+				Assert.Equal(3, panel.ThumbImageList.Images.Count);
 				mainWin.Close();
 			}
 		}

@@ -42,6 +42,8 @@ namespace mDesktop.Tests
 		/// </summary>
 		public MainWin Connect()
 		{
+			// Static, and reset only when a disconnect is seen: a window of the test before may leave it set.
+			MainWin.pic_tab_cliked = false;
 			MainWin mainWin = new MainWin();
 			mainWin.Show();
 			mainWin.btn_Connect_Click(null, null);

@@ -676,8 +676,8 @@ namespace PhoneClient
 		}
 
 		/// <summary>
-		/// The pictures of a folder (the picture folder when none is named): its subfolders, then
-		/// a scaled thumbnail of each picture, with progress.
+		/// The pictures of a folder (the picture folder when none is named), with the folder's
+		/// path: its subfolders, then a scaled thumbnail of each picture, with progress.
 		/// </summary>
 		private void SendThumbnails(string devicePath)
 		{
@@ -693,6 +693,7 @@ namespace PhoneClient
 			parts.Add(BitConverter.GetBytes(1));
 			parts.Add(BitConverter.GetBytes(0));
 			parts.Add(BitConverter.GetBytes(folders.Length));
+			parts.Add(Bytes(new IMG_FOLDER { folder = devicePath }));
 			parts.AddRange(folders.Select(f => Bytes(new IMG_FOLDER { folder = Path.GetFileName(f) })));
 			for (int i = 0; i < pictures.Length; i++)
 			{
