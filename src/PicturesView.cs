@@ -87,6 +87,9 @@ namespace TalvoVik
 			get { return (string)this.comboBox1.SelectedItem; }
 		}
 
+		/// <summary>
+		/// Shows the folder in the folder box, adding it there the first time.
+		/// </summary>
 		public void SelectFolder(string folder)
 		{
 			if (!this.comboBox1.Items.Contains(folder))
