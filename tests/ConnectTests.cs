@@ -28,7 +28,7 @@ namespace mDesktop.Tests
 
 				MainWinTests.Field<ToolStripMenuItem>(mainWin, "disconnectToolStripMenuItem").PerformClick();
 				Assert.Equal("Disconnected", mainWin.lbl_Operater.Text);
-				Assert.False(MainWin.ConnectedState);
+				Assert.True(TestPhone.WaitFor(() => !MainWin.ConnectedState));
 				mainWin.btn_Connect_Click(null, null);
 				Assert.True(TestPhone.WaitFor(() => MainWin.ConnectedState && mainWin.lbl_Operater.Text == "Test Net"));
 				mainWin.Close();
