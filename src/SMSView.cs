@@ -88,6 +88,12 @@ namespace TalvoVik
 
             InitializeComponent();
 
+            // Mono's stand-in browser engine unloads whenever any browser is disposed, and gives no
+            // navigation to a browser that first asks for one while it is unloaded; Mono's ShowDialog
+            // refreshes every browser it disables, and that refresh throws without a navigation.
+            // Asking here, while this browser's construction has the engine loaded, keeps one.
+            bool canGoBack = chatBrowser.CanGoBack;
+
             Logger.log.Trace("Leaving");
         }
 

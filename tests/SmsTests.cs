@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -59,6 +60,57 @@ namespace mDesktop.Tests
 				view.SentMsgList.Sort((a, b) => string.CompareOrdinal(a.to_phone, b.to_phone));
 				Assert.Equal(new[] { "+15550111", "+15550122" }, view.SentMsgList.ConvertAll(m => m.to_phone).ToArray());
 				Assert.Equal(new[] { "Alice Archer", "Bob Baker" }, view.SentMsgList.ConvertAll(m => m.to_name).ToArray());
+				mainWin.Close();
+			}
+		}
+
+		/// <summary>
+		/// Runs the action on the dialog of type T once a modal loop shows it.
+		/// </summary>
+		private static void WhenShown<T>(Action<T> action) where T : Form
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is T && form.Visible)
+					{
+						timer.Dispose();
+						action((T)form);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void NewSmsOpensAndSendsAfterAContactWasAddedFromTheContactsTab()
+		{
+			using (TestPhone phone = new TestPhone("contacts.txt", "1|Alice|Archer||||+15550111|\n"))
+			using (MainWin mainWin = phone.Connect())
+			{
+				mainWin.PressButton(3);
+				WhenShown<NewContactDialog>(dialog =>
+				{
+					MainWinTests.Field<TextBox>(dialog, "first_name_textbox").Text = "Jo";
+					dialog.mobile_phone_textbox.Text = "+15550202";
+					MainWinTests.Field<Button>(dialog, "add_button").PerformClick();
+				});
+				MainWinTests.Field<Button>(mainWin.phoneWindow1, "newButton").PerformClick();
+				Assert.True(TestPhone.WaitFor(() => PhoneWindow.contact_list.Count == 2));
+
+				mainWin.PressButton(2);
+				SMSView view = mainWin.smsviewWindow1;
+				WhenShown<NewSmsDialog>(dialog =>
+				{
+					dialog.phoneBox.Text = "+15550202";
+					MainWinTests.Field<TextBox>(dialog, "messageBox").Text = "Hi Jo";
+					PhoneTests.Button(dialog, "&Send").PerformClick();
+				});
+				MainWinTests.Field<Button>(view, "button1").PerformClick();
+				Assert.True(TestPhone.WaitFor(() => view.SentMsgList.Exists(m => m.msgtext == "Hi Jo" && m.to_name == "Jo")));
 				mainWin.Close();
 			}
 		}
