@@ -203,9 +203,8 @@ namespace TalvoVik
             {
                 do
                 {
-                    // Skips the "." and ".." entries. Any other name starting with a dot is
-                    // skipped too.
-                    if (fd.cFileName[0] != '.')
+                    // Skips the "." and ".." entries.
+                    if (fd.cFileName != "." && fd.cFileName != "..")
                     {
                         file_path = string.Empty;
                         file_path = path + @"\" + fd.cFileName;
@@ -217,11 +216,15 @@ namespace TalvoVik
                         {
                             if (CeSetFileAttributes(file_path, FILE_ATTRIBUTE_NORMAL) == 0)
                             {
-                                return(CeGetLastError());
+                                int error = CeGetLastError();
+                                CeFindClose(handle);
+                                return (error);
                             }
                             if (CeDeleteFile(file_path) == 0)
                             {
-                                return (CeGetLastError());
+                                int error = CeGetLastError();
+                                CeFindClose(handle);
+                                return (error);
                             }
                        }
                     }
@@ -287,6 +290,10 @@ namespace TalvoVik
         /// loop.
         /// </summary>
         private bool CloseCopyDialog = false;
+        /// <summary>
+        /// Set when a file was not fully copied from the device, so that a move keeps its folders.
+        /// </summary>
+        private bool copySkipped = false;
 
         private void CopyToDeviceThread_DoWork(Object sender, DoWorkEventArgs e)
         {
@@ -380,12 +387,14 @@ namespace TalvoVik
             ThreadCopyParam tcp = param as ThreadCopyParam;
             string[] items_to_copy = tcp.source_items;
             string dest_folder = tcp.dest;
+            copySkipped = false;
             OnDataCopy(new CeFileCopyArg(CeCopyEvent.CopyStart, null, null, null, 0, 0, 0));
             // Show internal copy dlg, if requested.
             if (tcp.showInternalCopyDlg)
             {
                 // The dialog runs on its own thread and polls shared fields. It never receives
                 // progress through the event.
+                CloseCopyDialog = false;
                 Thread internal_dlg_thread = new Thread(ShowInternalCopyDialog);
                 internal_dlg_thread.Start();
             }
@@ -435,11 +444,11 @@ namespace TalvoVik
                 copy_dlg.lblFileName.Text = copyFileName;
                 copy_dlg.lblFromTo.Text = "From '" + Path.GetFileName(copySourceFolderPath) + "' to '" + Path.GetFileName(copyDestFolderPath) + "'";
                 // Percent of the current file, for example 250000 of 1000000 bytes gives 25. The
-                // multiply is done in uint, so files above about 42 MB wrap before the divide.
-                progress_value = (int)(100 * copyBytesCopied / copyFileSize);
+                // multiply is done in ulong, so it cannot wrap for large files.
+                progress_value = (int)(100UL * copyBytesCopied / copyFileSize);
                 copy_dlg.progressBar1.Value = progress_value;
             }
-            copy_dlg.Hide();
+            copy_dlg.Close();
             Logger.log.Trace("Leaving");
         }
 
@@ -452,6 +461,7 @@ namespace TalvoVik
                 // Device.
                 CE_FIND_DATA devWfd = new CE_FIND_DATA();
                 IntPtr devHandle = CeFindFirstFile(copy_item, out devWfd);
+                CeFindClose(devHandle);
                 // Only the attribute bits of the first match are read to decide whether the item
                 // is a folder.
                 if ((devWfd.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY)
@@ -464,6 +474,7 @@ namespace TalvoVik
                 // Desktop.
                 WIN32_FIND_DATA desWfd = new WIN32_FIND_DATA();
                 IntPtr desHandle = FindFirstFile(copy_item, out desWfd);
+                FindClose(desHandle);
                 if ((desWfd.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY)
                 {
                     return (true);
@@ -526,6 +537,9 @@ namespace TalvoVik
             IntPtr hFile;
             IntPtr hDestFile;
             const int BUF_SIZE = 100000;
+            // Set only when the whole file reached the desktop, so that a move keeps any other
+            // source.
+            bool copied = false;
 
             // Checked before opening so that a canceled batch skips its remaining files.
             if (CopyingCanceled)
@@ -565,6 +579,7 @@ namespace TalvoVik
                         copyBytesLeft = SizeLow - total_bytes_written;
                         copyBytesCopied = total_bytes_written;
                     }
+                    copied = !CopyingCanceled && total_bytes_written == SizeLow;
                     CloseHandle(hDestFile);
                 }
                 CeCloseHandle(hFile);
@@ -586,9 +601,13 @@ namespace TalvoVik
             else
             {
                 // Delete source if requested
-                if (DeleteAfterCopy)
+                if (DeleteAfterCopy && copied)
                 {
                     CeDeleteFile(source_file);
+                }
+                else if (!copied)
+                {
+                    copySkipped = true;
                 }
             }
             Logger.log.Trace("Leaving");
@@ -630,7 +649,7 @@ namespace TalvoVik
                 {
                     // Subfolders named "." or ".." are skipped to avoid recursing into the same or
                     // the parent folder.
-                    if (FindFileData.cFileName[0] != '.')
+                    if (FindFileData.cFileName != "." && FindFileData.cFileName != "..")
                     {
                         local_file = source_folder + @"\" + FindFileData.cFileName;
                         device_file = dest_folder + @"\" + FindFileData.cFileName;
@@ -674,7 +693,7 @@ namespace TalvoVik
                     // Recusively copy folders.
                     if ((FindFileData.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY)
                     {
-                        if (FindFileData.cFileName[0] != '.')
+                        if (FindFileData.cFileName != "." && FindFileData.cFileName != "..")
                         {
                             device_file = source_folder + @"\" + FindFileData.cFileName;
                             local_file = dest_folder + @"\" + FindFileData.cFileName;
@@ -691,9 +710,9 @@ namespace TalvoVik
                 while (resp == 1 && (resp = CeFindNextFile(handle, out FindFileData)) == 1);
                 CeFindClose(handle);
             }
-            // Runs after the contents are copied. Files whose attributes or delete calls fail are
-            // left on the device.
-            if (DeleteAfterCopy)
+            // Runs after the contents are copied, unless the copy was canceled or a file in it was
+            // not copied. Files whose attributes or delete calls fail are left on the device.
+            if (DeleteAfterCopy && !CopyingCanceled && !copySkipped)
             {
                 // This folder should have been delete by now. 
                 // If not files have been skipped do to protection.
@@ -704,9 +723,10 @@ namespace TalvoVik
 
         protected void OnDataCopy(CeFileCopyArg arg)
         {
-            if (copyEventHandlers!=null)
+            OnCopyEventHandler handlers = copyEventHandlers;
+            if (handlers!=null)
             {
-                copyEventHandlers(this,arg);
+                handlers(this,arg);
             }
         }
     }

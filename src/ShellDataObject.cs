@@ -79,6 +79,7 @@ namespace TalvoVik
                     hFile = FindFirstFile(localPath + Path.DirectorySeparatorChar + Path.GetFileName(s), out FindFileData);
                     if (hFile != new IntPtr(INVALID_HANDLE_VALUE))
                     {
+                        FindClose(hFile);
                         local_files.Add(localPath + Path.DirectorySeparatorChar + Path.GetFileName(s));
                     }
                 }

@@ -85,5 +85,34 @@ namespace mDesktop.Tests
 				Directory.Delete(local, true);
 			}
 		}
+
+		[Fact]
+		public void AMoveFromThePhoneDeletesOnlyWhatReachedTheDesktop()
+		{
+			using (TestPhone phone = new TestPhone())
+			{
+				string local = Path.Combine(phone.Root, "..", Path.GetFileName(phone.Root) + "-pc");
+				Directory.CreateDirectory(local);
+				Directory.CreateDirectory(Path.Combine(phone.Root, "Move"));
+				File.WriteAllBytes(Path.Combine(phone.Root, "Move", "big.bin"), new byte[250000]);
+				File.WriteAllText(Path.Combine(phone.Root, "note.txt"), "note");
+
+				// Canceled after the first chunk.
+				Copy(copy =>
+				{
+					copy.DeleteAfterCopy = true;
+					copy.OnDataCopying += delegate(object o, CeFileCopyArg e) { copy.CopyingCanceled |= e.copy_event == CeCopyEvent.CopyInProgress; };
+					copy.CopyFromDevice(new[] { "\\Move" }, local, false);
+				});
+				Assert.Equal(250000, new FileInfo(Path.Combine(phone.Root, "Move", "big.bin")).Length);
+
+				Copy(copy => { copy.DeleteAfterCopy = true; copy.CopyFromDevice(new[] { "\\note.txt" }, Path.Combine(local, "missing"), false); });
+				Assert.True(File.Exists(Path.Combine(phone.Root, "note.txt")));
+				Copy(copy => { copy.DeleteAfterCopy = true; copy.CopyFromDevice(new[] { "\\note.txt" }, local, false); });
+				Assert.False(File.Exists(Path.Combine(phone.Root, "note.txt")));
+				Assert.Equal("note", File.ReadAllText(Path.Combine(local, "note.txt")));
+				Directory.Delete(local, true);
+			}
+		}
 	}
 }
