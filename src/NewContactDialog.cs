@@ -172,8 +172,10 @@ namespace TalvoVik
         private string GetEmbeddedResourceString(string ResourceName)
         {
             Stream s = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(ResourceName);
-            StreamReader r = new StreamReader(s);
-            return r.ReadToEnd();
+            using (StreamReader r = new StreamReader(s))
+            {
+                return r.ReadToEnd();
+            }
         }
 
         private void HtmlProofString(ref string s)

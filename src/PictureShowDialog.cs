@@ -135,6 +135,8 @@ namespace TalvoVik
           // text moves it by 113, to centre the notice vertically.
           rect.Offset(0, (int)(e.ClipRectangle.Height - e.Graphics.MeasureString(tempString, this.Font).Height) / 2);
           e.Graphics.DrawString(tempString, this.Font, drawBrush, rect, drawFormat);
+          drawBrush.Dispose();
+          drawFormat.Dispose();
       }
     }
 
@@ -166,8 +168,12 @@ namespace TalvoVik
         return;
       }
       // The previous image must be disposed before the next copy to release its lock on the temp
-      // file.
-      this.pictureBox.Image.Dispose();
+      // file, which is then deleted. After a failed load there is no image.
+      if (this.pictureBox.Image != null)
+      {
+        this.pictureBox.Image.Dispose();
+        File.Delete(Path.GetTempPath() + this._pic_file_name);
+      }
       this.pictureBox.Image = null;
       this.pictureBox.Refresh();
       _pic_file_name = pic_names_array[prev_index];
@@ -200,7 +206,11 @@ namespace TalvoVik
         loadingImage = false;
         return;
       }
-      this.pictureBox.Image.Dispose();
+      if (this.pictureBox.Image != null)
+      {
+        this.pictureBox.Image.Dispose();
+        File.Delete(Path.GetTempPath() + this._pic_file_name);
+      }
       this.pictureBox.Image = null;
       this.pictureBox.Refresh();
       _pic_file_name = pic_names_array[next_index];

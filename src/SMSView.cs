@@ -601,8 +601,10 @@ namespace TalvoVik
             string t = "";
             try
             {
-                StreamReader sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(ResourceName));
-                t = sr.ReadToEnd();
+                using (StreamReader sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(ResourceName)))
+                {
+                    t = sr.ReadToEnd();
+                }
             }
             catch (Exception)
             {
@@ -1029,12 +1031,13 @@ namespace TalvoVik
                 }
 
                 // The text is already copied into sms, so the box is cleared before sending.
-                // e.Handled keeps the Enter key from adding a line break.
+                // SuppressKeyPress keeps the Enter key from adding a line break.
                 inputBox.Clear();
                 SMSListView.Focus();
                 mw.ProcessSms(sms);
 
                 e.Handled = true;
+                e.SuppressKeyPress = true;
             }
         }
 
@@ -1091,7 +1094,6 @@ namespace TalvoVik
 
                 Point pt;
                 MainWin.GetCursorPos(out pt);
-                madialMenuStrip.Show(pt);
 
                 // For "madial:+1555", AbsolutePath holds the part after the scheme, which is the
                 // number.
@@ -1119,6 +1121,7 @@ namespace TalvoVik
                 dial_item.Click += new EventHandler(madialMenuStrip_Click);
                 var send_item = madialMenuStrip.Items.Add("Send text message to: " + num);
                 send_item.Click += new EventHandler(madialMenuStrip_Click);
+                madialMenuStrip.Show(pt);
             }
              else if (e.Url.AbsoluteUri.StartsWith("del"))
             {

@@ -115,14 +115,23 @@ namespace mDesktop.Tests
 			using (MainWin mainWin = phone.Connect())
 			{
 				PicturesView view = OpenPicturesTab(mainWin);
-				view.ThumbListView.Items[2].Selected = true;
+				// a.png is gone from the phone after the list was shown, so it cannot be loaded.
+				File.Delete(Path.Combine(phone.Root, "My Documents", "My Pictures", "a.png"));
+				File.Delete(Path.GetTempPath() + "a.png");
+				view.ThumbListView.Items[1].Selected = true;
 				view.OpenSelected();
 				PictureShowDialog dialog = (PictureShowDialog)view.FindForm().OwnedForms[0];
 				PictureBox picture = MainWinTests.Field<PictureBox>(dialog, "pictureBox");
+				Assert.True(TestPhone.WaitFor(() => !MainWinTests.Field<bool>(dialog, "loadingImage") && !MainWinTests.Field<CeCopy>(dialog, "ce_copy").CopyFromDeviceThread.IsBusy));
+				Assert.Null(picture.Image);
+				MainWinTests.Field<ToolStripButton>(dialog, "nextBtn").PerformClick();
 				Assert.True(TestPhone.WaitFor(() => picture.Image != null));
 				Assert.Equal(new Size(40, 30), picture.Image.Size);
 				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)picture.Image).GetPixel(0, 0).ToArgb());
 				Assert.Equal(1, dialog.current_pic_index);
+				// The copy of a picture left is deleted.
+				MainWinTests.Field<ToolStripButton>(dialog, "previousBtn").PerformClick();
+				Assert.False(File.Exists(Path.GetTempPath() + "b.png"));
 				dialog.Close();
 				mainWin.Close();
 			}
