@@ -8,10 +8,11 @@ dotnet build tests/mDesktop.Tests.csproj -nologo -v q
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
 # A home of its own keeps the tests' registry (Mono keeps it under ~/.mono) apart from the user's.
 home=$(mktemp -d)
-HOME=$home MDESKTOP_CRASH_DIR=$home/crash MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@"
-# The program's crash handler ends the process with exit code 0 after writing a crash report.
+HOME=$home MDESKTOP_CRASH_DIR=$home/crash MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/mDesktop.Tests.dll -parallel none -noshadow "$@" || failed=$?
+# The program's crash handler writes a crash report, then ends the process with exit code 1.
 if [ -e "$home/crash/report.txt" ]; then
 	grep -A3 ",Fatal," "$home/Desktop/mDesktop_log.csv" || true
 	echo "The tests crashed the program." >&2
 	exit 1
 fi
+exit ${failed:-0}

@@ -82,11 +82,12 @@ namespace TalvoVik
                     if (value != null)
                     {
                         m_ColorCollection = value;
+                        base.Items.Clear();
 
                         foreach (Color clr in value)
                         {
 							// The base list holds color names as strings, not Color values.
-							// OnDrawItem turns each one back into a color with Color.FromName.
+							// OnDrawItem takes each color from the collection at the same index.
 							base.Items.Add(clr.Name);
                         }
 
@@ -146,12 +147,12 @@ namespace TalvoVik
 			{
 				// Index -1 is the closed edit area. With no selection it uses BackColor, so the
 				// swatch shows the control background.
-				color = (SelectedIndex < 0) ? BackColor : Color.FromName(SelectedText);
+				color = (SelectedIndex < 0) ? BackColor : Items[SelectedIndex];
 			}
 			else
 			{
 			    // Else, take it from the list of items
-				color = Color.FromName((string)base.Items[e.Index]);
+				color = Items[e.Index];
 			}
 
 			// Draw the color rectangle
@@ -171,6 +172,7 @@ namespace TalvoVik
         /// <param name="e">Event paramaters</param>  
 		protected override void OnDropDownStyleChanged(EventArgs e)
 		{
+			base.OnDropDownStyleChanged(e);
 			if (DropDownStyle != ComboBoxStyle.DropDownList)
 			{
                 // Setting the property re-enters this method, but the check then fails, so the

@@ -229,6 +229,7 @@ namespace TalvoVik
                 blob[i * 3 + 2] = (Byte)((((DashPanel)panels[i]).isMinimized()) ? 1 : 0);
             }
             rk.SetValue("p_DashboardPanels", blob, RegistryValueKind.Binary);
+            rk.Close();
         }
 
         /// <summary>
@@ -245,8 +246,8 @@ namespace TalvoVik
                 DashPanel panel = (DashPanel)panels[j];
                 if (panel != null)
                 {
-                    panel.Remove();
-                    j = 0;
+                    this.Remove(panel);
+                    j = -1;
                 }
             }
 
@@ -285,6 +286,7 @@ namespace TalvoVik
                     // panel.
                     panelsLoaded = true;
                 }
+                rk.Close();
             }
             if (!panelsLoaded)
             {

@@ -83,8 +83,10 @@ namespace TalvoVik
 			if (width>0 && height>0)
 			{
 				Rectangle bounds = new Rectangle(0,0,width,height);
-				LinearGradientBrush gb = new LinearGradientBrush(bounds, Color.FromArgb(220,220,220), Color.FromArgb(160,160,160), LinearGradientMode.Vertical); 
-				e.Graphics.FillRectangle(gb, bounds); 
+				using (LinearGradientBrush gb = new LinearGradientBrush(bounds, Color.FromArgb(220,220,220), Color.FromArgb(160,160,160), LinearGradientMode.Vertical))
+				{
+					e.Graphics.FillRectangle(gb, bounds);
+				}
 			}
 		}
 	}

@@ -26,11 +26,16 @@ namespace TalvoVik
         }
 
         /// <summary>
-        /// Every close attempt is cancelled, so the window stays up. Closing it counts as Ignore,
-        /// and the main window decides what happens next.
+        /// A close by the user is cancelled, so the window stays up. Closing it counts as Ignore,
+        /// and the main window decides what happens next. Other closes, such as the program's
+        /// exit or a shutdown, go ahead.
         /// </summary>
         private void IncomingCallDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
             e.Cancel = true;
 
             MainWin pMainForm = (MainWin)(MainWin.xxx);

@@ -81,9 +81,9 @@ namespace TalvoVik
             String path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\mDesktop_log.csv";
             AddFile(lpState, path, "mDesktop debug log");
             GenerateErrorReport(lpState, 0);
-            // Exit code 0 reports a normal shutdown even after a crash; nothing after this line
+            // Exit code 1 tells a crash apart from a normal shutdown; nothing after this line
             // runs, so logging and the report must finish first.
-            Environment.Exit(0);
+            Environment.Exit(1);
         }
 
         public static Boolean IsDebugLogEnabled()

@@ -1800,6 +1800,8 @@ namespace TalvoVik
 			{
 				this.taskbarNotifier.Hide();
 			}
+			this.taskbarNotifier.ContentClick -= new EventHandler(this.taskbarNotifier_ContentClick);
+			this.taskbarNotifier.CloseClick -= new EventHandler(this.taskbarNotifier_CloseClick);
 			this.phoneDialWindow1.Dialinput.SelectAll();
             Logger.log.Trace("Leaving");
         }
@@ -2149,7 +2151,7 @@ namespace TalvoVik
 
 		public static ushort LOWORD(IntPtr param)
 		{
-			return (ushort)(int)param;
+			return (ushort)((long)param & 0xffff);
 		}
 
         /// <summary>
@@ -2828,7 +2830,7 @@ namespace TalvoVik
 
             System.Diagnostics.Trace.TraceInformation(title_data.cell_info);
 
-            this.pbCov0.Visible = true;
+            this.pbCov0.Visible = false;
 			this.pbCov1.Visible = false;
 			this.pbCov2.Visible = false;
 			this.pbCov3.Visible = false;
@@ -3724,10 +3726,13 @@ namespace TalvoVik
 				{
 					startupPath + "\\mDesktop client.exe"
 				}, "\\Windows");
+				// Messages are pumped while the client is copied, and the wait also ends when the copy
+				// worker stops without a CopyEnd.
 				do
 				{
+					Application.DoEvents();
 				}
-				while (!object.Equals(this.exe_copied, 1));
+				while (!object.Equals(this.exe_copied, 1) && this.ce_copy.CopyToDeviceThread.IsBusy);
 				PROCESS_INFORMATION pROCESS_INFORMATION = default(PROCESS_INFORMATION);
 				STARTUPINFO sTARTUPINFO = default(STARTUPINFO);
 				this.connectTimer.Enabled = true;
@@ -3739,6 +3744,8 @@ namespace TalvoVik
 					this.btn_Connect.Enabled = true;
 					return;
 				}
+				CeCopy.CeCloseHandle(pROCESS_INFORMATION.hProcess);
+				CeCopy.CeCloseHandle(pROCESS_INFORMATION.hThread);
 				foreach (System.Windows.Forms.ToolStripItem toolStripItem in this.TrayMenu.Items)
 				{
 					if (toolStripItem.Name == "disconnectToolStripMenuItem")
@@ -3836,23 +3843,29 @@ namespace TalvoVik
 				return;
 			}
 			this.PutUserCommandInQueue(19, null, 0);
-			foreach (object obj in this.ClientSockets)
+			lock (this.ClientSockets.SyncRoot)
 			{
-				((ClientHandler)obj).Stop();
+				foreach (object obj in this.ClientSockets)
+				{
+					((ClientHandler)obj).Stop();
+				}
+				this.SwitchScreens("con");
+				toolStripMenuItem.Text = "&Connect";
+				this.ClientSockets.Clear();
 			}
-			this.SwitchScreens("con");
-			toolStripMenuItem.Text = "&Connect";
-			this.ClientSockets.Clear();
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			this.PutUserCommandInQueue(19, null, 0);
-			foreach (object obj in this.ClientSockets)
+			lock (this.ClientSockets.SyncRoot)
 			{
-				((ClientHandler)obj).Stop();
+				foreach (object obj in this.ClientSockets)
+				{
+					((ClientHandler)obj).Stop();
+				}
+				this.ClientSockets.Clear();
 			}
-			this.ClientSockets.Clear();
 			Close();
 		}
 
@@ -3863,12 +3876,15 @@ namespace TalvoVik
 			if ((System.Windows.Forms.DialogResult.No == System.Windows.Forms.MessageBox.Show("This operation is taking longer than intended.\nWould you like mDesktop to continue the operation?", "mDesktop", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk)))
 			{
 				this.PutUserCommandInQueue(19, null, 0);
-				foreach (object obj in this.ClientSockets)
+				lock (this.ClientSockets.SyncRoot)
 				{
-					((ClientHandler)obj).Stop();
+					foreach (object obj in this.ClientSockets)
+					{
+						((ClientHandler)obj).Stop();
+					}
+					this.SwitchScreens("con");
+					this.ClientSockets.Clear();
 				}
-				this.SwitchScreens("con");
-				this.ClientSockets.Clear();
 			}
 		}
 

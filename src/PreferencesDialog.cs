@@ -12,14 +12,15 @@ namespace TalvoVik
         {
             InitializeComponent();
 
+            //load values
+            ApplicationState.PreferencesLoad();
+
             //inherit colors
             smsColorDropDown1.Items = new KnownColorCollection(KnownColorFilter.All);
             smsColorDropDown1.SelectedText = ApplicationState.m_prefsMsgRecv;
             smsColorDropDown2.Items = new KnownColorCollection(KnownColorFilter.All);
             smsColorDropDown2.SelectedText = ApplicationState.m_prefsMsgSent;
 
-            //load values
-            ApplicationState.PreferencesLoad();
             // Stored flags are ints: any nonzero value checks the box, and OK writes back 1 or 0.
             autoUpdateCheckBox.Checked = Convert.ToBoolean(ApplicationState.m_prefsAutoUpdate);
             autoConnectCheckBox.Checked = Convert.ToBoolean(ApplicationState.m_prefsAutoConnect);

@@ -72,6 +72,8 @@ namespace mDesktop.Tests
 				Assert.True(screen.isMinimized());
 				Assert.Equal(DashPanel.alignmentType.rightAlign, screen.align);
 				Assert.False(MainWin.dashboardWindow.GetPanelByType(DashPanel.panelType.phonePanel).isMinimized());
+				MainWin.dashboardWindow.LoadPanelsPrefs();
+				Assert.Equal(new[] { DashPanel.panelType.phonePanel, DashPanel.panelType.smsPanel, DashPanel.panelType.filesPanel, DashPanel.panelType.screenPanel }, Types());
 				Dashboard.RemoveAllPanels();
 				mainWin.Close();
 			}

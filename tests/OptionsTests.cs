@@ -72,6 +72,10 @@ namespace mDesktop.Tests
 			Logger.InitLogger();
 			using (MainWin mainWin = new MainWin())
 			{
+				ApplicationState.m_prefsMsgRecv = "Gold";
+				ApplicationState.PreferencesSave();
+				// What the Default button leaves in memory when the dialog is then cancelled.
+				ApplicationState.PreferencesDefault();
 				using (PreferencesDialog dialog = new PreferencesDialog())
 				{
 					dialog.Show();
@@ -83,6 +87,7 @@ namespace mDesktop.Tests
 				ApplicationState.PreferencesLoad();
 				Assert.Equal(2, ApplicationState.m_prefsPrivSMS);
 				Assert.False(ApplicationState.m_StartWithDashboard);
+				Assert.Equal("Gold", ApplicationState.m_prefsMsgRecv);
 
 				int forms = Application.OpenForms.Count;
 				mainWin.ShowIncomingSMSDlg(new NEW_SMS_ARRIVAL { phone_num = "1", msg_text = "hi" });

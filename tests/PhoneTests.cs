@@ -1,5 +1,7 @@
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using CustomUIControls;
 using TalvoVik;
 using Xunit;
 
@@ -71,6 +73,34 @@ namespace mDesktop.Tests
 				Application.DoEvents();
 				Assert.Same(dial.tabPage2, dial.tabControl1.SelectedTab);
 				Assert.Equal("5550111", dial.tabPage2.Text);
+				mainWin.Close();
+			}
+		}
+
+		[Fact]
+		public void AfterAMissedCallClosingATextsPopupLeavesTheCallOn()
+		{
+			using (TestPhone phone = new TestPhone())
+			using (MainWin mainWin = phone.Connect())
+			{
+				mainWin.PressButton(1);
+				PhoneDialWindow dial = mainWin.phoneDialWindow1;
+				string events = Path.Combine(phone.Root, "phone", "events.txt");
+				File.AppendAllText(events, "call 5550122 Bob\n");
+				Assert.True(TestPhone.WaitFor(() => mainWin.dlg_incoming_call.Visible));
+				File.AppendAllText(events, "hangup\n");
+				Assert.True(TestPhone.WaitFor(() => !mainWin.dlg_incoming_call.Visible));
+				mainWin.ProcessDial("5550111");
+				Assert.True(TestPhone.WaitFor(() => dial.tabControl1.Controls.Contains(dial.tabPage2)));
+
+				File.AppendAllText(events, "sms +15550199 Running late\n");
+				TaskbarNotifier notifier = MainWinTests.Field<TaskbarNotifier>(mainWin, "taskbarNotifier");
+				Assert.True(TestPhone.WaitFor(() => notifier.Visible));
+				// A click on the popup's close box.
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(notifier, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 226, 6, 0) });
+				mainWin.ProcessDial("5550133");
+				Assert.True(TestPhone.WaitFor(() => dial.tabControl1.Controls.Contains(dial.tabPage3)));
+				Assert.True(dial.tabControl1.Controls.Contains(dial.tabPage2));
 				mainWin.Close();
 			}
 		}
