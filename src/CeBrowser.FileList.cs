@@ -21,7 +21,7 @@ namespace TalvoVik
             // "\Temp\*.*". Callers clear the list first, and the ".." entry is added whenever
             // current_folder is not the root.
             this.Cursor = Cursors.WaitCursor;
-            MainWin m = (MainWin)MainWin.xxx;
+            MainWin m = MainWin.Instance;
             m.UpdateStatusBar("receiving files");
             IntPtr pData;
             pData = new System.IntPtr(0);

@@ -106,7 +106,7 @@ namespace TalvoVik
 
 		private void CreateContent()
 		{
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			switch (this.type)
 			{
 				case panelType.phonePanel:
@@ -201,7 +201,7 @@ namespace TalvoVik
 		/// </summary>
 		private void userPanel_Paint(object sender, PaintEventArgs e)
 		{
-			Bitmap picture = ((MainWin)MainWin.xxx).currentPic;
+			Bitmap picture = MainWin.Instance.currentPic;
 			if (picture == null)
 			{
 				return;

@@ -170,7 +170,7 @@ namespace TalvoVik
             ListViewItem lvi = lvTasks.SelectedItems[0];
 
             // Ok, Edit App Task
-            MainWin mw = (MainWin)MainWin.xxx;
+            MainWin mw = MainWin.Instance;
             // send uid via command queue
             byte[] json_array = mw.StructToByteArray(((MyTask)lvi.Tag).OID);
             int json_len = json_array.Length;
@@ -213,7 +213,7 @@ namespace TalvoVik
                 MyTask t = (MyTask)lvi.Tag;
                 t.status = e.NewValue == CheckState.Checked ? (byte)1 : (byte)0;
                 
-                MainWin mw = (MainWin)MainWin.xxx;
+                MainWin mw = MainWin.Instance;
                 mw.ProcessAgendaTaskEdit(t);
             }
         }
@@ -242,7 +242,7 @@ namespace TalvoVik
             MyTask t = (MyTask)lvi.Tag;
             t.subject = e.Label;
 
-            MainWin mw = (MainWin)MainWin.xxx;
+            MainWin mw = MainWin.Instance;
             mw.ProcessAgendaTaskEdit(t);
 
             // The control does not commit the typed text itself. The new subject exists only in
@@ -259,7 +259,7 @@ namespace TalvoVik
             // Button2 makes "No" the default, so pressing Enter does not delete.
             if (MessageBox.Show("Are you sure you want to delete this task?", "Delete task", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                MainWin mw = (MainWin)MainWin.xxx;
+                MainWin mw = MainWin.Instance;
                 mw.ProcessAgendaTaskDelete((MyTask)lvi.Tag);
             }
         }
@@ -388,7 +388,7 @@ namespace TalvoVik
                 return;
             
             // Ok, Edit App Appointment
-            MainWin mw = (MainWin)MainWin.xxx;
+            MainWin mw = MainWin.Instance;
             // send uid via command queue
             byte[] json_array = mw.StructToByteArray(((MyAppointment)lvi.Tag).OID);
             int json_len = json_array.Length;
@@ -407,7 +407,7 @@ namespace TalvoVik
 
             if (MessageBox.Show("Are you sure you want to delete this appointment?", "Delete appointment", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                MainWin mw = (MainWin)MainWin.xxx;
+                MainWin mw = MainWin.Instance;
                 mw.ProcessAgendaAppointmentDelete((MyAppointment)lvi.Tag);
             }
         }
@@ -481,7 +481,7 @@ namespace TalvoVik
             task.reminder = 0; 
             task.priority = 1; 
 
-            MainWin mw = (MainWin)MainWin.xxx;
+            MainWin mw = MainWin.Instance;
             mw.ProcessAgendaTask(task);
 
             // clear textbox

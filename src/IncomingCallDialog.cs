@@ -15,13 +15,13 @@ namespace TalvoVik
         /// </summary>
         private void Answer_btn_Click(object sender, EventArgs e)
         {
-            MainWin pMainForm = (MainWin)(MainWin.xxx);
+            MainWin pMainForm = MainWin.Instance;
             pMainForm.ProcessOnAnswer();
         }
 
         private void Ignore_btn_Click(object sender, EventArgs e)
         {
-            MainWin pMainForm = (MainWin)(MainWin.xxx);
+            MainWin pMainForm = MainWin.Instance;
             pMainForm.ProcessOnIgnore();
         }
 
@@ -38,7 +38,7 @@ namespace TalvoVik
             }
             e.Cancel = true;
 
-            MainWin pMainForm = (MainWin)(MainWin.xxx);
+            MainWin pMainForm = MainWin.Instance;
             pMainForm.ProcessOnIgnore();
         }
 

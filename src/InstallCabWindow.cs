@@ -115,7 +115,7 @@ namespace TalvoVik
 
 		private void RunInstaller()
 		{
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			foreach (string cab in this.copying)
 			{
 				string name = Path.GetFileName(cab);
@@ -140,7 +140,7 @@ namespace TalvoVik
 			}
 			URLLINK ulink = new URLLINK();
 			ulink.link = link;
-			((MainWin)MainWin.xxx).ProcessUrlLinkShortcut(ulink);
+			MainWin.Instance.ProcessUrlLinkShortcut(ulink);
 			this.urlBox.Text = "http://";
 		}
 	}

@@ -217,7 +217,7 @@ namespace TalvoVik
 
 		public bool desktop_tab_active;
 
-		public static object xxx = 0;
+		public static MainWin Instance;
 
 		public List<byte[]> command_queue = new List<byte[]>();
 
@@ -1438,7 +1438,7 @@ namespace TalvoVik
             Logger.log.Trace("Entering");
 
 
-			MainWin.xxx = this;
+			MainWin.Instance = this;
 
 			Logger.log.Info("Initializing");
 			this.InitializeComponent();
@@ -1924,7 +1924,7 @@ namespace TalvoVik
 				this.dlg_talking.label2.Enabled = true;
 				this.dlg_talking.hcall = cid.hcall;
 				this.dlg_talking.lbl_handle.Text = cid.hcall.ToString();
-				MainWin mainWin = (MainWin)MainWin.xxx;
+				MainWin mainWin = MainWin.Instance;
 				if (mainWin != null)
 				{
 					mainWin.ProcessHoldLine(false);

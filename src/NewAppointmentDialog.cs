@@ -101,7 +101,7 @@ namespace TalvoVik
 			this.appointment.Status = this.statusBox.SelectedIndex;
 			this.appointment.Occurs = this.occursBox.SelectedIndex;
 			this.appointment.Sensitivity = this.sensitivityBox.SelectedIndex;
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			if (this.editing)
 			{
 				mainWin.ProcessAgendaAppointmentEdit(this.appointment);
@@ -117,7 +117,7 @@ namespace TalvoVik
 		{
 			if (MessageBox.Show(this, "Are you sure you want to delete this appointment?", "Delete appointment", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
-				((MainWin)MainWin.xxx).ProcessAgendaAppointmentDelete(this.appointment);
+				MainWin.Instance.ProcessAgendaAppointmentDelete(this.appointment);
 				this.Close();
 			}
 		}

@@ -429,7 +429,7 @@ namespace TalvoVik
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
             main.ProcessContact(contactinfo);
             Close();
         }
@@ -467,7 +467,7 @@ namespace TalvoVik
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
             main.ProcessContact(contactinfo);
             // Clears the uid before resetting so the next entry from this same dialog is added as
             // a new contact.
@@ -501,7 +501,7 @@ namespace TalvoVik
 
                 if (result == DialogResult.Yes)
                 {
-                    MainWin main = (MainWin)MainWin.xxx;
+                    MainWin main = MainWin.Instance;
                     main.ProcessContactDelete(editing_contact.uid);
                     Close();
                 }
@@ -518,7 +518,7 @@ namespace TalvoVik
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
             // Only this handler checks for null main; the add and delete handlers cast and call
             // without that check.
             if (null != main)

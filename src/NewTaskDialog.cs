@@ -162,7 +162,7 @@ namespace TalvoVik
 			this.task.reminder_time = SystemTime(this.reminderPicker.Value);
 			this.task.occurs = this.occursBox.SelectedIndex;
 			this.task.sensitivity = this.sensitivityBox.SelectedIndex;
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			if (this.editing)
 			{
 				mainWin.ProcessAgendaTaskEdit(this.task);
@@ -178,7 +178,7 @@ namespace TalvoVik
 		{
 			if (MessageBox.Show(this, "Are you sure you want to delete this task?", "Delete task", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
-				((MainWin)MainWin.xxx).ProcessAgendaTaskDelete(this.task);
+				MainWin.Instance.ProcessAgendaTaskDelete(this.task);
 				this.Close();
 			}
 		}

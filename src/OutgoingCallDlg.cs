@@ -41,7 +41,7 @@ namespace TalvoVik
 
 		private void end_Click(object sender, EventArgs e)
 		{
-			((MainWin)MainWin.xxx).ProcessDropCall();
+			MainWin.Instance.ProcessDropCall();
 			this.Hide();
 		}
 	}

@@ -44,7 +44,7 @@ namespace TalvoVik
 			Button call = this.PadButton("Call", 136, 146, new EventHandler(this.call_Click));
 			call.ForeColor = Color.DarkGreen;
 			this.tabPage1.Controls.Add(call);
-			this.contactsControl = new PhoneWindow(1, (MainWin)MainWin.xxx);
+			this.contactsControl = new PhoneWindow(1, MainWin.Instance);
 			this.contactsControl.Location = new Point(210, 8);
 			this.contactsControl.Size = new Size(230, 240);
 			this.contactsControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -116,7 +116,7 @@ namespace TalvoVik
 		{
 			if (this.Dialinput.Text.Trim().Length > 0)
 			{
-				((MainWin)MainWin.xxx).ProcessDial(this.Dialinput.Text.Trim());
+				MainWin.Instance.ProcessDial(this.Dialinput.Text.Trim());
 			}
 		}
 

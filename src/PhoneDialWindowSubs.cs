@@ -57,7 +57,7 @@ namespace TalvoVik
 
 		private void startButton_Click(object sender, EventArgs e)
 		{
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			mainWin.btn_Connect_Click(sender, e);
 		}
 	}

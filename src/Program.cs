@@ -109,7 +109,7 @@ namespace TalvoVik
 		/// </summary>
 		internal static string Activate(string id, int ver, string code)
 		{
-			MainWin mainWin = (MainWin)MainWin.xxx;
+			MainWin mainWin = MainWin.Instance;
 			MD_SYSTEM_INFO phone = SystemInfoWindow.systemInfo;
 			LicMgrService service = new LicMgrService();
 			string url = Environment.GetEnvironmentVariable("MDESKTOP_LICENSE_URL");

@@ -923,7 +923,7 @@ namespace TalvoVik
 
         private void btnNewSms_Click(object sender, EventArgs e)
         {
-            MainWin mw = MainWin.xxx as MainWin;
+            MainWin mw = MainWin.Instance;
             // The dialog is modal. It is disposed right after it closes, and the reference is
             // replaced on each use.
             dlg_newsms = new NewSmsDialog(PhoneWindow.contact_list, mw);
@@ -935,7 +935,7 @@ namespace TalvoVik
 
         private void btn_RefreshMsgs_Click(object sender, EventArgs e)
         {
-            MainWin mw = MainWin.xxx as MainWin;
+            MainWin mw = MainWin.Instance;
             // Refresh is only queued; the lists are filled in later when the update completes.
             mw.PutUserCommandInQueue(UserCommand.UPDATE_SMS, null, 0);
         }
@@ -988,7 +988,7 @@ namespace TalvoVik
 
         private void btnReply_Click(object sender, EventArgs e)
         {
-            MainWin mw = MainWin.xxx as MainWin;
+            MainWin mw = MainWin.Instance;
 
             MySms sms;
             sms.phone_num = selected_item_phonenum;
@@ -1015,7 +1015,7 @@ namespace TalvoVik
             // match, and inserts a new line instead.
             if (e.KeyData == Keys.Return)
             {
-                MainWin mw = MainWin.xxx as MainWin;
+                MainWin mw = MainWin.Instance;
 
                 MySms sms;
                 sms.phone_num = selected_item_phonenum;
@@ -1043,7 +1043,7 @@ namespace TalvoVik
 
         private void btnCall_Click(object sender, EventArgs e)
         {
-            MainWin mw = MainWin.xxx as MainWin;
+            MainWin mw = MainWin.Instance;
             mw.ProcessDial(selected_item_phonenum);
         }
         public void ShowReplyEvent()
@@ -1090,7 +1090,7 @@ namespace TalvoVik
             if (e.Url.AbsoluteUri.StartsWith("madial"))
             {
                 e.Cancel = true;               
-                MainWin mw = MainWin.xxx as MainWin;
+                MainWin mw = MainWin.Instance;
 
                 Point pt;
                 MainWin.GetCursorPos(out pt);
@@ -1128,7 +1128,7 @@ namespace TalvoVik
                 e.Cancel = true;
                 ListViewItem item = (ListViewItem)SMSListView.SelectedItems[0];
                 List<MAPI_MSG> chat_list = threaded_sms_dict[item.Tag as string];
-                MainWin mw = MainWin.xxx as MainWin;
+                MainWin mw = MainWin.Instance;
 
 
                 int answer = -1;
@@ -1172,7 +1172,7 @@ namespace TalvoVik
 
                 ListViewItem item = (ListViewItem)SMSListView.SelectedItems[0];
                 List<MAPI_MSG> chat_list = threaded_sms_dict[item.Tag as string];
-                MainWin mw = MainWin.xxx as MainWin;
+                MainWin mw = MainWin.Instance;
                 mw.UpdateStatusBar("updating message");
 
                 int answer = -1;
@@ -1231,7 +1231,7 @@ namespace TalvoVik
         private void madialMenuStrip_Click(object sender, EventArgs e)
         {
             ToolStripItem mi = sender as ToolStripItem;
-            MainWin mw = MainWin.xxx as MainWin;
+            MainWin mw = MainWin.Instance;
 
             // Everything except digits, '*', '#' and '+' is removed from the menu text. "Call: +1
             // 555 0100" gives "+15550100".

@@ -18,7 +18,7 @@ namespace TalvoVik
         {
             // Disabled at once so repeated clicks can't end the call twice.
             End_Call_btn.Enabled = false;
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
             main.ProcessOnIgnore();
         }
 
@@ -30,7 +30,7 @@ namespace TalvoVik
 
         private void btn_Speaker_CheckedChanged(object sender, EventArgs e)
         {
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
 
             if (btn_Speaker.Checked)
                 main.ProcessEnableSpeakerphone(true);
@@ -40,7 +40,7 @@ namespace TalvoVik
 
         private void Mute_btn_CheckedChanged(object sender, EventArgs e)
         {
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
 
             if (btn_Mute.Checked)
                 main.ProcessMuteLine(true);
@@ -50,7 +50,7 @@ namespace TalvoVik
 
         private void btn_Hold_OnClick(object sender, EventArgs e)
         {
-            MainWin main = (MainWin)MainWin.xxx;
+            MainWin main = MainWin.Instance;
 
             if (btn_Hold.Checked == true)
             {
