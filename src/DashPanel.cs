@@ -148,7 +148,7 @@ namespace TalvoVik
 					MainWin.picturesView.Add(pictures);
 					if (MainWin.ConnectedState && !MainWin.pic_tab_cliked)
 					{
-						mainWin.PutUserCommandInQueue(47, null, 0);
+						mainWin.PutUserCommandInQueue(UserCommand.THUMBNAILS, null, 0);
 						MainWin.pic_tab_cliked = true;
 					}
 					this.content = pictures;
@@ -165,7 +165,7 @@ namespace TalvoVik
 					{
 						if (MainWin.ConnectedState && this.Visible && !this.minimized)
 						{
-							mainWin.PutUserCommandInQueue(14, null, 0);
+							mainWin.PutUserCommandInQueue(UserCommand.SCREEN_IMAGE, null, 0);
 						}
 					};
 					this.screenTimer.Start();

@@ -175,7 +175,7 @@ namespace TalvoVik
             byte[] json_array = mw.StructToByteArray(((MyTask)lvi.Tag).OID);
             int json_len = json_array.Length;
 
-            mw.PutUserCommandInQueue(73, json_array, json_len);
+            mw.PutUserCommandInQueue(UserCommand.GET_TASK, json_array, json_len);
         }
 
         private void editToolStripMenuItem_Click(object sender, EventArgs e)
@@ -393,7 +393,7 @@ namespace TalvoVik
             byte[] json_array = mw.StructToByteArray(((MyAppointment)lvi.Tag).OID);
             int json_len = json_array.Length;
 
-            mw.PutUserCommandInQueue(72, json_array, json_len);
+            mw.PutUserCommandInQueue(UserCommand.GET_APPOINTMENT, json_array, json_len);
         }
 
         private void DeleteCurrentlySelectedApp()

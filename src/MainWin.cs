@@ -1363,14 +1363,14 @@ namespace TalvoVik
 		{
 			byte[] array = this.StructToByteArray(st);
 			int num = array.Length;
-			this.PutUserCommandInQueue(442, array, num);
+			this.PutUserCommandInQueue(UserCommand.DELETE_SMS, array, num);
 		}
 
 		public void ToggleSMS(SYSTEMTIME st)
 		{
 			byte[] array = this.StructToByteArray(st);
 			int num = array.Length;
-			this.PutUserCommandInQueue(443, array, num);
+			this.PutUserCommandInQueue(UserCommand.TOGGLE_SMS, array, num);
 		}
 
 		public void RefreshAllFavorites()
@@ -2058,21 +2058,21 @@ namespace TalvoVik
 		public void ProcessOnAnswer()
 		{
             Logger.log.Trace("Entering");
-            this.PutUserCommandInQueue(54, null, 0);
+            this.PutUserCommandInQueue(UserCommand.ANSWER, null, 0);
             Logger.log.Trace("Leaving");
         }
 
 		public void ProcessOnIgnore()
 		{
             Logger.log.Trace("Entering");
-            this.PutUserCommandInQueue(55, null, 0);
+            this.PutUserCommandInQueue(UserCommand.IGNORE, null, 0);
             Logger.log.Trace("Leaving");
         }
 
 		public void ProcessDropCall()
 		{
             Logger.log.Trace("Entering");
-            this.PutUserCommandInQueue(61, null, 0);
+            this.PutUserCommandInQueue(UserCommand.DROP_CALL, null, 0);
             Logger.log.Trace("Leaving");
         }
 
@@ -2080,7 +2080,7 @@ namespace TalvoVik
 		{
 			byte[] array = this.StructToByteArray(ulink);
 			int num = array.Length;
-			this.PutUserCommandInQueue(79, array, num);
+			this.PutUserCommandInQueue(UserCommand.URL_FAVORITE, array, num);
 			this.taskbarNotifier.Show("URL saved to favorites", ulink.link, 500, 5000, 500);
 		}
 
@@ -2321,7 +2321,7 @@ namespace TalvoVik
 							{
 								if (!picturesPanel.isMinimized())
 								{
-									this.PutUserCommandInQueue(47, null, 0);
+									this.PutUserCommandInQueue(UserCommand.THUMBNAILS, null, 0);
 									MainWin.pic_tab_cliked = true;
 								}
 							}
@@ -2380,7 +2380,7 @@ namespace TalvoVik
 					}
 					if (MainWin.ConnectedState && !MainWin.pic_tab_cliked)
 					{
-						this.PutUserCommandInQueue(47, null, 0);
+						this.PutUserCommandInQueue(UserCommand.THUMBNAILS, null, 0);
 						MainWin.pic_tab_cliked = true;
 					}
 					this.ShowControl(this.picturesviewWindow1);
@@ -2611,7 +2611,7 @@ namespace TalvoVik
 			this.dlg_outgoing_call.Dispose();
 			this.dlg_talking.Dispose();
 			this.dlg_talking_second.Dispose();
-			this.PutUserCommandInQueue(19, null, 0);
+			this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 			try
 			{
 				this.listener.Stop();
@@ -3121,9 +3121,8 @@ namespace TalvoVik
 		{
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(cmd_text);
 			int num = bytes.Length;
-			int num2 = 26;
 			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num2), 0, array, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.RUN_COMMAND), 0, array, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
 			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3160,7 +3159,7 @@ namespace TalvoVik
 			LinkLabel linkLabel = sender as LinkLabel;
 			byte[] array = this.StructToByteArray(((MyTask)linkLabel.Tag).OID);
 			int num = array.Length;
-			this.PutUserCommandInQueue(73, array, num);
+			this.PutUserCommandInQueue(UserCommand.GET_TASK, array, num);
 		}
 
 		public void ShowTaskEditDialog(MyTask edit_task)
@@ -3267,7 +3266,7 @@ namespace TalvoVik
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(number);
 			int num = bytes.Length;
 			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(30), 0, array, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.DIAL), 0, array, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
 			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3293,7 +3292,7 @@ namespace TalvoVik
 			}
 			byte[] array = this.StructToByteArray(smspacket);
 			int num = array.Length;
-			this.PutUserCommandInQueue(71, array, num);
+			this.PutUserCommandInQueue(UserCommand.SEND_SMS, array, num);
 		}
 
 		public void ProcessGetPathThumbnails(string path_thumbnails)
@@ -3301,7 +3300,7 @@ namespace TalvoVik
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(path_thumbnails);
 			int num = bytes.Length;
 			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(47), 0, array, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.THUMBNAILS), 0, array, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
 			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3318,13 +3317,13 @@ namespace TalvoVik
 				int num = 1;
 				byte[] array = this.StructToByteArray(num);
 				int num2 = array.Length;
-				this.PutUserCommandInQueue(59, array, num2);
+				this.PutUserCommandInQueue(UserCommand.SPEAKER, array, num2);
 				return;
 			}
 			int num3 = 0;
 			byte[] array2 = this.StructToByteArray(num3);
 			int num4 = array2.Length;
-			this.PutUserCommandInQueue(59, array2, num4);
+			this.PutUserCommandInQueue(UserCommand.SPEAKER, array2, num4);
 		}
 
 		public void ProcessMuteLine(bool on)
@@ -3334,13 +3333,13 @@ namespace TalvoVik
 				int num = 1;
 				byte[] array = this.StructToByteArray(num);
 				int num2 = array.Length;
-				this.PutUserCommandInQueue(58, array, num2);
+				this.PutUserCommandInQueue(UserCommand.MUTE, array, num2);
 				return;
 			}
 			int num3 = 0;
 			byte[] array2 = this.StructToByteArray(num3);
 			int num4 = array2.Length;
-			this.PutUserCommandInQueue(58, array2, num4);
+			this.PutUserCommandInQueue(UserCommand.MUTE, array2, num4);
 		}
 
 		public void ProcessHoldLine(bool on)
@@ -3350,13 +3349,13 @@ namespace TalvoVik
 				int num = 1;
 				byte[] array = this.StructToByteArray(num);
 				int num2 = array.Length;
-				this.PutUserCommandInQueue(60, array, num2);
+				this.PutUserCommandInQueue(UserCommand.HOLD, array, num2);
 				return;
 			}
 			int num3 = 0;
 			byte[] array2 = this.StructToByteArray(num3);
 			int num4 = array2.Length;
-			this.PutUserCommandInQueue(60, array2, num4);
+			this.PutUserCommandInQueue(UserCommand.HOLD, array2, num4);
 		}
 
 		public void ProcessAgendaTask()
@@ -3368,7 +3367,7 @@ namespace TalvoVik
 			byte[] array = this.StructToByteArray(newtask);
 			int num = array.Length;
 			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(45), 0, array2, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_TASK), 0, array2, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
 			System.Buffer.BlockCopy(array, 0, array2, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3381,28 +3380,28 @@ namespace TalvoVik
 		{
 			byte[] array = this.StructToByteArray(edittask);
 			int num = array.Length;
-			this.PutUserCommandInQueue(76, array, num);
+			this.PutUserCommandInQueue(UserCommand.EDIT_TASK, array, num);
 		}
 
 		public void ProcessAgendaTaskDelete(MyTask deletetask)
 		{
 			byte[] array = this.StructToByteArray(deletetask);
 			int num = array.Length;
-			this.PutUserCommandInQueue(103, array, num);
+			this.PutUserCommandInQueue(UserCommand.DELETE_TASK, array, num);
 		}
 
 		public void ProcessAgendaAppointmentEdit(MyAppointment editapp)
 		{
 			byte[] array = this.StructToByteArray(editapp);
 			int num = array.Length;
-			this.PutUserCommandInQueue(77, array, num);
+			this.PutUserCommandInQueue(UserCommand.EDIT_APPOINTMENT, array, num);
 		}
 
 		public void ProcessAgendaAppointmentDelete(MyAppointment deleteapp)
 		{
 			byte[] array = this.StructToByteArray(deleteapp);
 			int num = array.Length;
-			this.PutUserCommandInQueue(102, array, num);
+			this.PutUserCommandInQueue(UserCommand.DELETE_APPOINTMENT, array, num);
 		}
 
 		public void ProcessAgendaAppointment(MyAppointment appointment)
@@ -3410,7 +3409,7 @@ namespace TalvoVik
 			byte[] array = this.StructToByteArray(appointment);
 			int num = array.Length;
 			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(46), 0, array2, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_APPOINTMENT), 0, array2, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
 			System.Buffer.BlockCopy(array, 0, array2, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3424,7 +3423,7 @@ namespace TalvoVik
 			byte[] array = this.StructToByteArray(contact);
 			int num = array.Length;
 			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(83), 0, array2, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_CONTACT), 0, array2, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
 			System.Buffer.BlockCopy(array, 0, array2, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3437,14 +3436,14 @@ namespace TalvoVik
 		{
 			byte[] array = this.StructToByteArray(contact);
 			int num = array.Length;
-			this.PutUserCommandInQueue(84, array, num);
+			this.PutUserCommandInQueue(UserCommand.EDIT_CONTACT, array, num);
 		}
 
 		public void ProcessContactDelete(int uid)
 		{
 			byte[] array = this.StructToByteArray(uid);
 			int num = array.Length;
-			this.PutUserCommandInQueue(85, array, num);
+			this.PutUserCommandInQueue(UserCommand.DELETE_CONTACT, array, num);
 		}
 
 		public void ProcessMLinkApp(string app_path)
@@ -3452,7 +3451,7 @@ namespace TalvoVik
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(app_path);
 			int num = bytes.Length;
 			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(29), 0, array, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.MLINK_APP), 0, array, 0, 4);
 			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
 			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
@@ -3842,7 +3841,7 @@ namespace TalvoVik
 				this.btn_Connect_Click(null, null);
 				return;
 			}
-			this.PutUserCommandInQueue(19, null, 0);
+			this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 			lock (this.ClientSockets.SyncRoot)
 			{
 				foreach (object obj in this.ClientSockets)
@@ -3857,7 +3856,7 @@ namespace TalvoVik
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			this.PutUserCommandInQueue(19, null, 0);
+			this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 			lock (this.ClientSockets.SyncRoot)
 			{
 				foreach (object obj in this.ClientSockets)
@@ -3875,7 +3874,7 @@ namespace TalvoVik
 			this.btn_Connect.Enabled = true;
 			if ((System.Windows.Forms.DialogResult.No == System.Windows.Forms.MessageBox.Show("This operation is taking longer than intended.\nWould you like mDesktop to continue the operation?", "mDesktop", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk)))
 			{
-				this.PutUserCommandInQueue(19, null, 0);
+				this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 				lock (this.ClientSockets.SyncRoot)
 				{
 					foreach (object obj in this.ClientSockets)
@@ -4023,7 +4022,7 @@ namespace TalvoVik
 
 		private void previewTimer_Tick(object sender, EventArgs e)
 		{
-			PutUserCommandInQueue(14, null, 0);
+			PutUserCommandInQueue(UserCommand.SCREEN_IMAGE, null, 0);
 			this.pictureBox1.Image = currentPic;
 			this.pictureBox1.Invalidate();
 		}
@@ -4201,8 +4200,8 @@ namespace TalvoVik
         {
             if (ConnectedState)
             {
-                PutUserCommandInQueue(67, null, 0);
-                PutUserCommandInQueue(24, null, 0);
+                PutUserCommandInQueue(UserCommand.TITLE_BAR, null, 0);
+                PutUserCommandInQueue(UserCommand.KEEP_ALIVE, null, 0);
             }
         }
     }
