@@ -1361,16 +1361,14 @@ namespace TalvoVik
 
 		public void DeleteSMS(SYSTEMTIME st)
 		{
-			byte[] array = this.StructToByteArray(st);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.DELETE_SMS, array, num);
+			byte[] data = this.StructToByteArray(st);
+			this.PutUserCommandInQueue(UserCommand.DELETE_SMS, data, data.Length);
 		}
 
 		public void ToggleSMS(SYSTEMTIME st)
 		{
-			byte[] array = this.StructToByteArray(st);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.TOGGLE_SMS, array, num);
+			byte[] data = this.StructToByteArray(st);
+			this.PutUserCommandInQueue(UserCommand.TOGGLE_SMS, data, data.Length);
 		}
 
 		public void RefreshAllFavorites()
@@ -1379,10 +1377,10 @@ namespace TalvoVik
 			this.phoneDialWindow1.contactsControl.RefreshFavorites();
 			for (int i = 0; i < MainWin.smsView.Count; i++)
 			{
-				SMSView sMSView = (SMSView)MainWin.smsView[i];
-				if (sMSView != null && sMSView.dlg_newsms != null)
+				SMSView view = (SMSView)MainWin.smsView[i];
+				if (view != null && view.dlg_newsms != null)
 				{
-					sMSView.dlg_newsms.contactsControl.RefreshFavorites();
+					view.dlg_newsms.contactsControl.RefreshFavorites();
 				}
 			}
 			DashPanel dashPanel = MainWin.dashboardWindow.GetPanelByType(DashPanel.panelType.contactsPanel);
@@ -1696,15 +1694,15 @@ namespace TalvoVik
 				return;
 			}
 			string content = "";
-			SMSArrivedForm sMSArrivedForm = new SMSArrivedForm(this);
+			SMSArrivedForm arrivedForm = new SMSArrivedForm(this);
 			if (ApplicationState.m_prefsPrivSMS == 0)
 			{
-				sMSArrivedForm.m = this;
-				sMSArrivedForm.Text = smsData.phone_num;
-				sMSArrivedForm.smsText.Text = smsData.msg_text;
-				sMSArrivedForm.SendToBack();
-				MainWin.ShowWindow(sMSArrivedForm.Handle, 4);
-				sMSArrivedForm.SendToBack();
+				arrivedForm.m = this;
+				arrivedForm.Text = smsData.phone_num;
+				arrivedForm.smsText.Text = smsData.msg_text;
+				arrivedForm.SendToBack();
+				MainWin.ShowWindow(arrivedForm.Handle, 4);
+				arrivedForm.SendToBack();
 				content = smsData.phone_num + ": " + smsData.msg_text;
 			}
 			else
@@ -1716,7 +1714,7 @@ namespace TalvoVik
 				content = content.Substring(0, 100) + "...";
 			}
 			this.taskbarNotifier.Show("New text message", content, 200, 10000, 200);
-			this.taskbarNotifier.Tag = sMSArrivedForm;
+			this.taskbarNotifier.Tag = arrivedForm;
             Logger.log.Trace("Leaving");
 		}
 
@@ -2078,18 +2076,15 @@ namespace TalvoVik
 
 		public void ProcessUrlLinkShortcut(URLLINK ulink)
 		{
-			byte[] array = this.StructToByteArray(ulink);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.URL_FAVORITE, array, num);
+			byte[] data = this.StructToByteArray(ulink);
+			this.PutUserCommandInQueue(UserCommand.URL_FAVORITE, data, data.Length);
 			this.taskbarNotifier.Show("URL saved to favorites", ulink.link, 500, 5000, 500);
 		}
 
         private int CalculateNumberOfVisibleButtons()
         {
-			int result;
-			int num = (this.panel2.Height - this.btn_down.Height - 7) / (this.outlookBar1.ButtonHeight + 1);
-			result = num;
-			if (num > this.outlookBar1.Buttons.Count)
+			int result = (this.panel2.Height - this.btn_down.Height - 7) / (this.outlookBar1.ButtonHeight + 1);
+			if (result > this.outlookBar1.Buttons.Count)
 			{
 				result = this.outlookBar1.Buttons.Count;
 			}
@@ -2270,15 +2265,14 @@ namespace TalvoVik
 		{
 			this.addDashPanelButton.Visible = false;
 			OutlookStyleControls.OutlookBarButton selectedButton = e.SelectedButton;
-			int num = this.outlookBar1.Buttons.IndexOf(selectedButton);
-            ApplicationState.m_LastPanel = num;
-			int num2 = num;
-			switch (num2)
+			int index = this.outlookBar1.Buttons.IndexOf(selectedButton);
+            ApplicationState.m_LastPanel = index;
+			switch (index)
 			{
 				case 0:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(MainWin.dashboardWindow))
 					{
@@ -2331,7 +2325,7 @@ namespace TalvoVik
 				case 1:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.phoneDialWindow1))
 					{
@@ -2343,7 +2337,7 @@ namespace TalvoVik
 				case 2:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.smsviewWindow1))
 					{
@@ -2354,7 +2348,7 @@ namespace TalvoVik
 				case 3:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.phoneWindow1))
 					{
@@ -2365,7 +2359,7 @@ namespace TalvoVik
 				case 4:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.dayviewWindow1))
 					{
@@ -2376,7 +2370,7 @@ namespace TalvoVik
 				case 5:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (MainWin.ConnectedState && !MainWin.pic_tab_cliked)
 					{
@@ -2389,7 +2383,7 @@ namespace TalvoVik
 				case 6:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.cebrowserWindow1))
 					{
@@ -2400,7 +2394,7 @@ namespace TalvoVik
 				case 7:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.mdeskwindow1))
 					{
@@ -2411,7 +2405,7 @@ namespace TalvoVik
 				case 8:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					this.ShowControl(this.installcabWindow1);
 					this.desktop_tab_active = false;
@@ -2419,7 +2413,7 @@ namespace TalvoVik
 				case 9:
 					if (!MainWin.ConnectedState)
 					{
-						this.phoneDialWindowSubs.SetMode(num);
+						this.phoneDialWindowSubs.SetMode(index);
 					}
 					if (this.ShowControl(this.systeminfoWindow1))
 					{
@@ -2530,22 +2524,16 @@ namespace TalvoVik
 			Logger.log.Trace("Entering");
 			while (this.ContinueReclaim)
 			{
-				object syncRoot;
-				Monitor.Enter(syncRoot = this.ClientSockets.SyncRoot);
-				try
+				lock (this.ClientSockets.SyncRoot)
 				{
 					for (int i = this.ClientSockets.Count - 1; i >= 0; i--)
 					{
-						object obj = this.ClientSockets[i];
-						if (!((ClientHandler)obj).Alive)
+						ClientHandler client = (ClientHandler)this.ClientSockets[i];
+						if (!client.Alive)
 						{
-							this.ClientSockets.Remove(obj);
+							this.ClientSockets.Remove(client);
 						}
 					}
-				}
-				finally
-				{
-					Monitor.Exit(syncRoot);
 				}
 				Thread.Sleep(200);
 			}
@@ -2558,17 +2546,17 @@ namespace TalvoVik
 			this.ClientSockets = new ArrayList();
 			this.ThreadReclaim = new Thread(new ThreadStart(this.Reclaim));
 			this.ThreadReclaim.Start();
-			bool flag = true;
+			bool retry = true;
 			this.UsedPortNum = 1234;
 			this.listener = new TcpListener(IPAddress.Any, this.UsedPortNum);
 			try
 			{
-				while (flag)
+				while (retry)
 				{
 					try
 					{
 						this.listener.Start();
-						flag = false;
+						retry = false;
 						Logger.log.Info("Listening on port: {0}", this.UsedPortNum);
 					}
 					catch (SocketException)
@@ -2576,7 +2564,7 @@ namespace TalvoVik
 						Logger.log.Info("Unable to listen on port: {0}", this.UsedPortNum);
 						this.UsedPortNum += 9;
 						this.listener = new TcpListener(IPAddress.Any, this.UsedPortNum);
-						flag = true;
+						retry = true;
 					}
 				}
 				while (true)
@@ -2622,9 +2610,9 @@ namespace TalvoVik
 			}
 			this.ContinueReclaim = false;
 			this.ThreadReclaim.Join();
-			foreach (object obj in this.ClientSockets)
+			foreach (ClientHandler client in this.ClientSockets)
 			{
-				((ClientHandler)obj).Stop();
+				client.Stop();
 			}
 			e.Cancel = false;
 		}
@@ -2655,15 +2643,15 @@ namespace TalvoVik
 			}
 			for (int j = 0; j < MainWin.smsView.Count; j++)
 			{
-				SMSView sMSView = (SMSView)MainWin.smsView[j];
-				if (sMSView != null)
+				SMSView view = (SMSView)MainWin.smsView[j];
+				if (view != null)
 				{
-					sMSView.SMSListView.Items.Clear();
-					sMSView.InboxMsgList.Clear();
-					sMSView.SentMsgList.Clear();
-					sMSView.DeletedMsgList.Clear();
-					sMSView.OutboxMsgList.Clear();
-					sMSView.DraftsMsgList.Clear();
+					view.SMSListView.Items.Clear();
+					view.InboxMsgList.Clear();
+					view.SentMsgList.Clear();
+					view.DeletedMsgList.Clear();
+					view.OutboxMsgList.Clear();
+					view.DraftsMsgList.Clear();
 				}
 			}
 			if (this.currentPic != null)
@@ -2767,16 +2755,14 @@ namespace TalvoVik
 					{
 						picturesView.ThumbImageList.Images.Add(TalvoVik.Properties.Resources.Folderthumb);
 					}
-					IMG_FOLDER[] array = mFoldersArray;
-					for (int j = 0; j < array.Length; j++)
+					foreach (IMG_FOLDER folder in mFoldersArray)
 					{
-						IMG_FOLDER iMG_FOLDER = array[j];
-						if (!picturesView.ThumbListView.Items.ContainsKey(iMG_FOLDER.folder))
+						if (!picturesView.ThumbListView.Items.ContainsKey(folder.folder))
 						{
-							picturesView.ThumbListView.Items.Add(iMG_FOLDER.folder, iMG_FOLDER.folder, 0).Tag = true;
+							picturesView.ThumbListView.Items.Add(folder.folder, folder.folder, 0).Tag = true;
 						}
 					}
-					int num = 1;
+					int imageIndex = 1;
 					for (int k = 0; k < thumbs_array.Length; k++)
 					{
 						if (!(thumbs_array[k].filename == string.Empty))
@@ -2786,9 +2772,9 @@ namespace TalvoVik
 								if (!picturesView.ThumbListView.Items.ContainsKey(thumbs_array[k].filename))
 								{
 									picturesView.ThumbImageList.Images.Add(thumbs_array[k].thumbnail_bmp);
-									picturesView.ThumbListView.Items.Add(thumbs_array[k].filename, thumbs_array[k].filename, num).Tag = false;
+									picturesView.ThumbListView.Items.Add(thumbs_array[k].filename, thumbs_array[k].filename, imageIndex).Tag = false;
 								}
-								num++;
+								imageIndex++;
 							}
 						}
 					}
@@ -2928,17 +2914,17 @@ namespace TalvoVik
 			{
 				if (ApplicationState.m_prefsPrivSMS != 2)
 				{
-					SMSArrivedForm sMSArrivedForm = new SMSArrivedForm(this);
-					sMSArrivedForm.m = this;
+					SMSArrivedForm arrivedForm = new SMSArrivedForm(this);
+					arrivedForm.m = this;
 					string content = "";
 					if (ApplicationState.m_prefsPrivSMS == 0)
 					{
-						sMSArrivedForm.Text = notifyMsg.from_name;
-						sMSArrivedForm.phone_number = notifyMsg.from_phone;
-						sMSArrivedForm.smsText.Text = notifyMsg.msgtext;
-						sMSArrivedForm.SendToBack();
-						MainWin.ShowWindow(sMSArrivedForm.Handle, 4);
-						sMSArrivedForm.SendToBack();
+						arrivedForm.Text = notifyMsg.from_name;
+						arrivedForm.phone_number = notifyMsg.from_phone;
+						arrivedForm.smsText.Text = notifyMsg.msgtext;
+						arrivedForm.SendToBack();
+						MainWin.ShowWindow(arrivedForm.Handle, 4);
+						arrivedForm.SendToBack();
 						content = notifyMsg.from_name + ": " + notifyMsg.msgtext;
 					}
 					else
@@ -2950,14 +2936,14 @@ namespace TalvoVik
 						content = content.Substring(0, 100) + "...";
 					}
 					this.taskbarNotifier.Show("New text message", content, 200, 10000, 200);
-					this.taskbarNotifier.Tag = sMSArrivedForm;
+					this.taskbarNotifier.Tag = arrivedForm;
 				}
 				for (int i = 0; i < MainWin.smsView.Count; i++)
 				{
-					SMSView sMSView = (SMSView)MainWin.smsView[i];
-					if (sMSView != null)
+					SMSView view = (SMSView)MainWin.smsView[i];
+					if (view != null)
 					{
-						sMSView.InboxMsgList.Add(notifyMsg);
+						view.InboxMsgList.Add(notifyMsg);
 					}
 				}
 			}
@@ -2965,20 +2951,20 @@ namespace TalvoVik
 			{
 				for (int j = 0; j < MainWin.smsView.Count; j++)
 				{
-					SMSView sMSView2 = (SMSView)MainWin.smsView[j];
-					if (sMSView2 != null)
+					SMSView view = (SMSView)MainWin.smsView[j];
+					if (view != null)
 					{
-						sMSView2.SentMsgList.Add(notifyMsg);
+						view.SentMsgList.Add(notifyMsg);
 					}
 				}
 			}
 
 			for (int k = 0; k < MainWin.smsView.Count; k++)
 			{
-				SMSView sMSView3 = (SMSView)MainWin.smsView[k];
-				if (sMSView3 != null)
+				SMSView view = (SMSView)MainWin.smsView[k];
+				if (view != null)
 				{
-					sMSView3.CreateThreadedSms();
+					view.CreateThreadedSms();
 				}
 			}
 			Logger.log.Trace("Leaving");
@@ -2990,63 +2976,63 @@ namespace TalvoVik
 			Logger.log.Info("Number of messages: {0}", msg_array.Length);
 			for (int i = 0; i < MainWin.smsView.Count; i++)
 			{
-				SMSView sMSView = (SMSView)MainWin.smsView[i];
-				if (sMSView != null)
+				SMSView view = (SMSView)MainWin.smsView[i];
+				if (view != null)
 				{
 					switch (folder_type)
 					{
 						case "All":
-							sMSView.InboxMsgList.Clear();
-							sMSView.SentMsgList.Clear();
-							sMSView.DeletedMsgList.Clear();
-							sMSView.DraftsMsgList.Clear();
-							sMSView.OutboxMsgList.Clear();
+							view.InboxMsgList.Clear();
+							view.SentMsgList.Clear();
+							view.DeletedMsgList.Clear();
+							view.DraftsMsgList.Clear();
+							view.OutboxMsgList.Clear();
 							for (int j = 0; j < msg_array.Length; j++)
 							{
 								if (msg_array[j].folder_name == "Inbox")
 								{
-									sMSView.InboxMsgList.Add(msg_array[j]);
+									view.InboxMsgList.Add(msg_array[j]);
 								}
 								else if (msg_array[j].folder_name == "Sent Items")
 								{
-									sMSView.SentMsgList.Add(msg_array[j]);
+									view.SentMsgList.Add(msg_array[j]);
 								}
 								else if (msg_array[j].folder_name == "Deleted Items")
 								{
-									sMSView.DeletedMsgList.Add(msg_array[j]);
+									view.DeletedMsgList.Add(msg_array[j]);
 								}
 								else if (msg_array[j].folder_name == "Drafts")
 								{
-									sMSView.DraftsMsgList.Add(msg_array[j]);
+									view.DraftsMsgList.Add(msg_array[j]);
 								}
 								else if (msg_array[j].folder_name == "Outbox")
 								{
-									sMSView.OutboxMsgList.Add(msg_array[j]);
+									view.OutboxMsgList.Add(msg_array[j]);
 								}
 							}
 							break;
 						case "Inbox":
-							sMSView.InboxMsgList.Clear();
-							sMSView.InboxMsgList.AddRange(msg_array);
+							view.InboxMsgList.Clear();
+							view.InboxMsgList.AddRange(msg_array);
 							break;
 						case "Sent":
-							sMSView.SentMsgList.Clear();
-							sMSView.SentMsgList.AddRange(msg_array);
+							view.SentMsgList.Clear();
+							view.SentMsgList.AddRange(msg_array);
 							break;
 						case "Deleted":
-							sMSView.DeletedMsgList.Clear();
-							sMSView.DeletedMsgList.AddRange(msg_array);
+							view.DeletedMsgList.Clear();
+							view.DeletedMsgList.AddRange(msg_array);
 							break;
 						case "Drafts":
-							sMSView.DraftsMsgList.Clear();
-							sMSView.DraftsMsgList.AddRange(msg_array);
+							view.DraftsMsgList.Clear();
+							view.DraftsMsgList.AddRange(msg_array);
 							break;
 						case "Outbox":
-							sMSView.OutboxMsgList.Clear();
-							sMSView.OutboxMsgList.AddRange(msg_array);
+							view.OutboxMsgList.Clear();
+							view.OutboxMsgList.AddRange(msg_array);
 							break;
 					}
-					sMSView.CreateThreadedSms();
+					view.CreateThreadedSms();
 					MainWin.SMSLoaded = true;
 					Logger.log.Trace("Leaving");
 				}
@@ -3073,12 +3059,12 @@ namespace TalvoVik
 			{
 				for (int i = 0; i < MainWin.smsView.Count; i++)
 				{
-					SMSView sMSView = (SMSView)MainWin.smsView[i];
-					if (sMSView != null)
+					SMSView view = (SMSView)MainWin.smsView[i];
+					if (view != null)
 					{
 						this.statusVrteshka.Visible = false;
-						sMSView.inputBox.Clear();
-						sMSView.lblCharNum.Text = "0";
+						view.inputBox.Clear();
+						view.lblCharNum.Text = "0";
 					}
 				}
 			}
@@ -3120,14 +3106,14 @@ namespace TalvoVik
 		public void ProcessRunCmd(string cmd_text)
 		{
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(cmd_text);
-			int num = bytes.Length;
-			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.RUN_COMMAND), 0, array, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
-			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
+			int data_size = bytes.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.RUN_COMMAND), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(bytes, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
@@ -3157,9 +3143,8 @@ namespace TalvoVik
 		private void task_lbl_Click(object sender, EventArgs e)
 		{
 			LinkLabel linkLabel = sender as LinkLabel;
-			byte[] array = this.StructToByteArray(((MyTask)linkLabel.Tag).OID);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.GET_TASK, array, num);
+			byte[] data = this.StructToByteArray(((MyTask)linkLabel.Tag).OID);
+			this.PutUserCommandInQueue(UserCommand.GET_TASK, data, data.Length);
 		}
 
 		public void ShowTaskEditDialog(MyTask edit_task)
@@ -3191,26 +3176,22 @@ namespace TalvoVik
 
 		public static string GetDayName(string day_index)
 		{
-			string result;
-			if ((result = day_index) != null)
+			switch (day_index)
 			{
-				switch (result)
-				{
-					case "0":
-						return "Sunday";
-					case "1":
-						return "Monday";
-					case "2":
-						return "Tuesday";
-					case "3":
-						return "Wednesday";
-					case "4":
-						return "Thursday";
-					case "5":
-						return "Friday";
-					case "6":
-						return "Saturday";
-				}
+				case "0":
+					return "Sunday";
+				case "1":
+					return "Monday";
+				case "2":
+					return "Tuesday";
+				case "3":
+					return "Wednesday";
+				case "4":
+					return "Thursday";
+				case "5":
+					return "Friday";
+				case "6":
+					return "Saturday";
 			}
 			return "-";
 		}
@@ -3254,8 +3235,7 @@ namespace TalvoVik
 			{
 				byte[] array = new byte[12];
 				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.Msg), 0, array, 0, 4);
-				IntPtr wParam = m.WParam;
-				System.Buffer.BlockCopy(System.BitConverter.GetBytes(wParam.ToInt32()), 0, array, 4, 4);
+				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.WParam.ToInt32()), 0, array, 4, 4);
 				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.LParam.ToInt32()), 0, array, 8, 4);
 				this.input_queue.Enqueue(array);
 			}
@@ -3264,14 +3244,14 @@ namespace TalvoVik
 		public void ProcessDial(string number)
 		{
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(number);
-			int num = bytes.Length;
-			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.DIAL), 0, array, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
-			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
+			int data_size = bytes.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.DIAL), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(bytes, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
@@ -3283,29 +3263,28 @@ namespace TalvoVik
 			{
 				for (int i = 0; i < MainWin.smsView.Count; i++)
 				{
-					SMSView sMSView = (SMSView)MainWin.smsView[i];
-					if (sMSView != null)
+					SMSView view = (SMSView)MainWin.smsView[i];
+					if (view != null)
 					{
 						this.statusVrteshka.Visible = true;
 					}
 				}
 			}
-			byte[] array = this.StructToByteArray(smspacket);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.SEND_SMS, array, num);
+			byte[] data = this.StructToByteArray(smspacket);
+			this.PutUserCommandInQueue(UserCommand.SEND_SMS, data, data.Length);
 		}
 
 		public void ProcessGetPathThumbnails(string path_thumbnails)
 		{
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(path_thumbnails);
-			int num = bytes.Length;
-			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.THUMBNAILS), 0, array, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
-			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
+			int data_size = bytes.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.THUMBNAILS), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(bytes, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array);
+				this.command_queue.Insert(0, packet);
 			}
 			MainWin.pic_tab_cliked = true;
 		}
@@ -3314,48 +3293,36 @@ namespace TalvoVik
 		{
 			if (on)
 			{
-				int num = 1;
-				byte[] array = this.StructToByteArray(num);
-				int num2 = array.Length;
-				this.PutUserCommandInQueue(UserCommand.SPEAKER, array, num2);
+				byte[] onData = this.StructToByteArray(1);
+				this.PutUserCommandInQueue(UserCommand.SPEAKER, onData, onData.Length);
 				return;
 			}
-			int num3 = 0;
-			byte[] array2 = this.StructToByteArray(num3);
-			int num4 = array2.Length;
-			this.PutUserCommandInQueue(UserCommand.SPEAKER, array2, num4);
+			byte[] offData = this.StructToByteArray(0);
+			this.PutUserCommandInQueue(UserCommand.SPEAKER, offData, offData.Length);
 		}
 
 		public void ProcessMuteLine(bool on)
 		{
 			if (on)
 			{
-				int num = 1;
-				byte[] array = this.StructToByteArray(num);
-				int num2 = array.Length;
-				this.PutUserCommandInQueue(UserCommand.MUTE, array, num2);
+				byte[] onData = this.StructToByteArray(1);
+				this.PutUserCommandInQueue(UserCommand.MUTE, onData, onData.Length);
 				return;
 			}
-			int num3 = 0;
-			byte[] array2 = this.StructToByteArray(num3);
-			int num4 = array2.Length;
-			this.PutUserCommandInQueue(UserCommand.MUTE, array2, num4);
+			byte[] offData = this.StructToByteArray(0);
+			this.PutUserCommandInQueue(UserCommand.MUTE, offData, offData.Length);
 		}
 
 		public void ProcessHoldLine(bool on)
 		{
 			if (on)
 			{
-				int num = 1;
-				byte[] array = this.StructToByteArray(num);
-				int num2 = array.Length;
-				this.PutUserCommandInQueue(UserCommand.HOLD, array, num2);
+				byte[] onData = this.StructToByteArray(1);
+				this.PutUserCommandInQueue(UserCommand.HOLD, onData, onData.Length);
 				return;
 			}
-			int num3 = 0;
-			byte[] array2 = this.StructToByteArray(num3);
-			int num4 = array2.Length;
-			this.PutUserCommandInQueue(UserCommand.HOLD, array2, num4);
+			byte[] offData = this.StructToByteArray(0);
+			this.PutUserCommandInQueue(UserCommand.HOLD, offData, offData.Length);
 		}
 
 		public void ProcessAgendaTask()
@@ -3364,110 +3331,103 @@ namespace TalvoVik
 
 		public void ProcessAgendaTask(MyTask newtask)
 		{
-			byte[] array = this.StructToByteArray(newtask);
-			int num = array.Length;
-			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_TASK), 0, array2, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
-			System.Buffer.BlockCopy(array, 0, array2, 8, num);
+			byte[] data = this.StructToByteArray(newtask);
+			int data_size = data.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_TASK), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(data, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array2);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
 		public void ProcessAgendaTaskEdit(MyTask edittask)
 		{
-			byte[] array = this.StructToByteArray(edittask);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.EDIT_TASK, array, num);
+			byte[] data = this.StructToByteArray(edittask);
+			this.PutUserCommandInQueue(UserCommand.EDIT_TASK, data, data.Length);
 		}
 
 		public void ProcessAgendaTaskDelete(MyTask deletetask)
 		{
-			byte[] array = this.StructToByteArray(deletetask);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.DELETE_TASK, array, num);
+			byte[] data = this.StructToByteArray(deletetask);
+			this.PutUserCommandInQueue(UserCommand.DELETE_TASK, data, data.Length);
 		}
 
 		public void ProcessAgendaAppointmentEdit(MyAppointment editapp)
 		{
-			byte[] array = this.StructToByteArray(editapp);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.EDIT_APPOINTMENT, array, num);
+			byte[] data = this.StructToByteArray(editapp);
+			this.PutUserCommandInQueue(UserCommand.EDIT_APPOINTMENT, data, data.Length);
 		}
 
 		public void ProcessAgendaAppointmentDelete(MyAppointment deleteapp)
 		{
-			byte[] array = this.StructToByteArray(deleteapp);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.DELETE_APPOINTMENT, array, num);
+			byte[] data = this.StructToByteArray(deleteapp);
+			this.PutUserCommandInQueue(UserCommand.DELETE_APPOINTMENT, data, data.Length);
 		}
 
 		public void ProcessAgendaAppointment(MyAppointment appointment)
 		{
-			byte[] array = this.StructToByteArray(appointment);
-			int num = array.Length;
-			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_APPOINTMENT), 0, array2, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
-			System.Buffer.BlockCopy(array, 0, array2, 8, num);
+			byte[] data = this.StructToByteArray(appointment);
+			int data_size = data.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_APPOINTMENT), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(data, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array2);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
 		public void ProcessContact(NewContact contact)
 		{
-			byte[] array = this.StructToByteArray(contact);
-			int num = array.Length;
-			byte[] array2 = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_CONTACT), 0, array2, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array2, 4, 4);
-			System.Buffer.BlockCopy(array, 0, array2, 8, num);
+			byte[] data = this.StructToByteArray(contact);
+			int data_size = data.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.NEW_CONTACT), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(data, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array2);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
 		public void ProcessContactEdit(NewContact contact)
 		{
-			byte[] array = this.StructToByteArray(contact);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.EDIT_CONTACT, array, num);
+			byte[] data = this.StructToByteArray(contact);
+			this.PutUserCommandInQueue(UserCommand.EDIT_CONTACT, data, data.Length);
 		}
 
 		public void ProcessContactDelete(int uid)
 		{
-			byte[] array = this.StructToByteArray(uid);
-			int num = array.Length;
-			this.PutUserCommandInQueue(UserCommand.DELETE_CONTACT, array, num);
+			byte[] data = this.StructToByteArray(uid);
+			this.PutUserCommandInQueue(UserCommand.DELETE_CONTACT, data, data.Length);
 		}
 
 		public void ProcessMLinkApp(string app_path)
 		{
 			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(app_path);
-			int num = bytes.Length;
-			byte[] array = new byte[8 + num];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.MLINK_APP), 0, array, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(num), 0, array, 4, 4);
-			System.Buffer.BlockCopy(bytes, 0, array, 8, num);
+			int data_size = bytes.Length;
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(UserCommand.MLINK_APP), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
+			System.Buffer.BlockCopy(bytes, 0, packet, 8, data_size);
 			lock (((System.Collections.ICollection)this.command_queue).SyncRoot)
 			{
-				this.command_queue.Insert(0, array);
+				this.command_queue.Insert(0, packet);
 			}
 		}
 
 		public byte[] StructToByteArray(object anything)
 		{
-			int num = Marshal.SizeOf(anything);
-			byte[] array = new byte[num];
-			GCHandle gCHandle = GCHandle.Alloc(array, GCHandleType.Pinned);
-			IntPtr destination = gCHandle.AddrOfPinnedObject();
+			byte[] array = new byte[Marshal.SizeOf(anything)];
+			GCHandle handle = GCHandle.Alloc(array, GCHandleType.Pinned);
+			IntPtr destination = handle.AddrOfPinnedObject();
 			Marshal.StructureToPtr(anything, destination, false);
-			gCHandle.Free();
+			handle.Free();
 			return array;
 		}
 
@@ -3548,8 +3508,8 @@ namespace TalvoVik
 				if (this.outlookBar1.EndButtonIndex > this.outlookBar1.Buttons.Count)
 				{
 					this.outlookBar1.EndButtonIndex = outlookBar1.Buttons.Count;
-					int num = this.outlookBar1.StartButtonIndex + this.CalculateNumberOfVisibleButtons() - this.outlookBar1.Buttons.Count;
-					this.outlookBar1.StartButtonIndex -= num;
+					int excess = this.outlookBar1.StartButtonIndex + this.CalculateNumberOfVisibleButtons() - this.outlookBar1.Buttons.Count;
+					this.outlookBar1.StartButtonIndex -= excess;
 				}
 
 				this.outlookBar1.Height = this.CalculateNumberOfVisibleButtons() * (this.outlookBar1.ButtonHeight + 1) + 1;
@@ -3582,19 +3542,19 @@ namespace TalvoVik
 		{
 			Color color = main_border_color;
 			ControlPaint.DrawBorder(e.Graphics, panel3.DisplayRectangle, color, ButtonBorderStyle.Solid);
-			int num = this.outlookBar1.Buttons.IndexOf(this.outlookBar1.SelectedButton);
-			int num2 = 0;
-			int num3 = this.outlookBar1.StartButtonIndex;
-			while (num3 < this.outlookBar1.EndButtonIndex)
+			int selected = this.outlookBar1.Buttons.IndexOf(this.outlookBar1.SelectedButton);
+			int row = 0;
+			int index = this.outlookBar1.StartButtonIndex;
+			while (index < this.outlookBar1.EndButtonIndex)
 			{
-				if (num3 == num)
+				if (index == selected)
 				{
-					int num4 = 1 + num2 + num2 * this.outlookBar1.ButtonHeight;
-					int num5 = num4 - 1 + this.outlookBar1.ButtonHeight;
-					e.Graphics.DrawLine(new Pen(System.Drawing.Color.White), 0, num4, 0, num5);
+					int top = 1 + row + row * this.outlookBar1.ButtonHeight;
+					int bottom = top - 1 + this.outlookBar1.ButtonHeight;
+					e.Graphics.DrawLine(new Pen(System.Drawing.Color.White), 0, top, 0, bottom);
 				}
-				num3++;
-				num2++;
+				index++;
+				row++;
 			}
 		}
 
@@ -3616,25 +3576,25 @@ namespace TalvoVik
 
 		private void outlookBar1_Paint(object sender, PaintEventArgs e)
 		{
-			int num = this.outlookBar1.Buttons.IndexOf(this.outlookBar1.SelectedButton);
-			int num2 = this.outlookBar1.StartButtonIndex;
-			int num3 = 0;
-			while (num2 < this.outlookBar1.EndButtonIndex)
+			int selected = this.outlookBar1.Buttons.IndexOf(this.outlookBar1.SelectedButton);
+			int index = this.outlookBar1.StartButtonIndex;
+			int row = 0;
+			while (index < this.outlookBar1.EndButtonIndex)
 			{
-				if (num2 != num)
+				if (index != selected)
 				{
-					int num4 = 1 + num3 + num3 * this.outlookBar1.ButtonHeight;
-					int num5 = num4 - 1 + this.outlookBar1.ButtonHeight;
-					e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.FromArgb(236, 243, 246)), 0, num4, 0, num5);
+					int top = 1 + row + row * this.outlookBar1.ButtonHeight;
+					int bottom = top - 1 + this.outlookBar1.ButtonHeight;
+					e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.FromArgb(236, 243, 246)), 0, top, 0, bottom);
 				}
 				else
 				{
-					int num4 = 1 + num3 + num3 * this.outlookBar1.ButtonHeight;
-					int num5 = num4 - 1 + this.outlookBar1.ButtonHeight;
-					e.Graphics.DrawLine(new System.Drawing.Pen(main_border_color), 0, num4, 0, num5);
+					int top = 1 + row + row * this.outlookBar1.ButtonHeight;
+					int bottom = top - 1 + this.outlookBar1.ButtonHeight;
+					e.Graphics.DrawLine(new System.Drawing.Pen(main_border_color), 0, top, 0, bottom);
 				}
-				num2++;
-				num3++;
+				index++;
+				row++;
 			}
 		}
 		private void btnMoreInfo_Click(object sender, EventArgs e)
@@ -3732,19 +3692,19 @@ namespace TalvoVik
 					Application.DoEvents();
 				}
 				while (!object.Equals(this.exe_copied, 1) && this.ce_copy.CopyToDeviceThread.IsBusy);
-				PROCESS_INFORMATION pROCESS_INFORMATION = default(PROCESS_INFORMATION);
-				STARTUPINFO sTARTUPINFO = default(STARTUPINFO);
+				PROCESS_INFORMATION processInfo = default(PROCESS_INFORMATION);
+				STARTUPINFO startupInfo = default(STARTUPINFO);
 				this.connectTimer.Enabled = true;
 				string pszCmdLine = "connect:" + this.UsedPortNum;
-				if (MainWin.CeCreateProcess(mDesktopClientInstallPath, pszCmdLine, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, ref sTARTUPINFO, ref pROCESS_INFORMATION) == 0)
+				if (MainWin.CeCreateProcess(mDesktopClientInstallPath, pszCmdLine, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, ref startupInfo, ref processInfo) == 0)
 				{
 					MessageBoxEx.Show("mDesktop was unable to launch on your phone.\nTo resolve this, please reinstall mDesktop.", "Connection error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 					MainWin.CeRapiUninit();
 					this.btn_Connect.Enabled = true;
 					return;
 				}
-				CeCopy.CeCloseHandle(pROCESS_INFORMATION.hProcess);
-				CeCopy.CeCloseHandle(pROCESS_INFORMATION.hThread);
+				CeCopy.CeCloseHandle(processInfo.hProcess);
+				CeCopy.CeCloseHandle(processInfo.hThread);
 				foreach (System.Windows.Forms.ToolStripItem toolStripItem in this.TrayMenu.Items)
 				{
 					if (toolStripItem.Name == "disconnectToolStripMenuItem")
@@ -3844,9 +3804,9 @@ namespace TalvoVik
 			this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 			lock (this.ClientSockets.SyncRoot)
 			{
-				foreach (object obj in this.ClientSockets)
+				foreach (ClientHandler client in this.ClientSockets)
 				{
-					((ClientHandler)obj).Stop();
+					client.Stop();
 				}
 				this.SwitchScreens("con");
 				toolStripMenuItem.Text = "&Connect";
@@ -3859,9 +3819,9 @@ namespace TalvoVik
 			this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 			lock (this.ClientSockets.SyncRoot)
 			{
-				foreach (object obj in this.ClientSockets)
+				foreach (ClientHandler client in this.ClientSockets)
 				{
-					((ClientHandler)obj).Stop();
+					client.Stop();
 				}
 				this.ClientSockets.Clear();
 			}
@@ -3877,9 +3837,9 @@ namespace TalvoVik
 				this.PutUserCommandInQueue(UserCommand.DISCONNECT, null, 0);
 				lock (this.ClientSockets.SyncRoot)
 				{
-					foreach (object obj in this.ClientSockets)
+					foreach (ClientHandler client in this.ClientSockets)
 					{
-						((ClientHandler)obj).Stop();
+						client.Stop();
 					}
 					this.SwitchScreens("con");
 					this.ClientSockets.Clear();
@@ -4029,7 +3989,7 @@ namespace TalvoVik
 
 		private void UpdatePreviewHeight()
 		{
-			int num = 0;
+			int height = 0;
 			if (!MainWin.ConnectedState)
 			{
 				this.pictureBox1.Image = null;
@@ -4037,15 +3997,15 @@ namespace TalvoVik
 			}
 			if (pictureBox1.Visible)
 			{
-				num = this.panel5.Height + this.panel5.Width;
+				height = this.panel5.Height + this.panel5.Width;
 			}
 			else
 			{
-				num = this.panel5.Height;
+				height = this.panel5.Height;
 			}
-			if (num != this.panel4.Height)
+			if (height != this.panel4.Height)
 			{
-				this.panel4.Height = num;
+				this.panel4.Height = height;
 				this.panel4.SetBounds(0, this.panel3.Bottom - this.panel4.Height, 0, 0, BoundsSpecified.Y);
 			}
 			this.pbDownArrow.Visible = this.pictureBox1.Visible;
