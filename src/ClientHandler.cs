@@ -363,7 +363,7 @@ namespace TalvoVik
 				position += length;
 				thumbs.Add(thumb);
 			}
-			BMP_THUMBNAIL[] array = thumbs.ToArray();
+			BMP_THUMBNAIL[] thumbnails = thumbs.ToArray();
 			return delegate
 			{
 				// The pictures views all show one folder: the thumbnails of a folder left, or of a
@@ -371,7 +371,7 @@ namespace TalvoVik
 				PicturesView shown = (PicturesView)MainWin.picturesView[0];
 				if (shown.thumbsLoading && shown.CurrentFolder == path)
 				{
-					this.mainWin.UpdateThumbnailsPic(array, folders, loading, offset);
+					this.mainWin.UpdateThumbnailsPic(thumbnails, folders, loading, offset);
 				}
 			};
 		}

@@ -155,7 +155,7 @@ namespace TalvoVik
 
 		public Label statusBar;
 
-		public PictureBox statusVrteshka;
+		public PictureBox statusSpinner;
 
 		public Button startButton;
 
@@ -459,7 +459,7 @@ namespace TalvoVik
 			this.close_btn = new arrow_button();
 			this.panel1 = new DoubleBufferPanel();
 			this.startButton = new System.Windows.Forms.Button();
-			this.statusVrteshka = new System.Windows.Forms.PictureBox();
+			this.statusSpinner = new System.Windows.Forms.PictureBox();
 			this.statusBar = new System.Windows.Forms.Label();
 			this.addDashPanelButton = new System.Windows.Forms.Button();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
@@ -494,7 +494,7 @@ namespace TalvoVik
 			((System.ComponentModel.ISupportInitialize)(this.pbDownArrow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbBigPeek)).BeginInit();
 			this.panel1.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.statusVrteshka)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusSpinner)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.picBat)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbBTON)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbBTOFF)).BeginInit();
@@ -797,7 +797,7 @@ namespace TalvoVik
 			this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.panel1.BackColor = System.Drawing.Color.Transparent;
 			this.panel1.Controls.Add(this.startButton);
-			this.panel1.Controls.Add(this.statusVrteshka);
+			this.panel1.Controls.Add(this.statusSpinner);
 			this.panel1.Controls.Add(this.statusBar);
 			this.panel1.Controls.Add(this.addDashPanelButton);
 			this.panel1.Controls.Add(this.linkLabel1);
@@ -849,18 +849,18 @@ namespace TalvoVik
 			this.startButton.Visible = false;
 			this.startButton.Click += new System.EventHandler(this.startButton_Click);
 			// 
-			// statusVrteshka
+			// statusSpinner
 			// 
-			this.statusVrteshka.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			this.statusVrteshka.BackColor = System.Drawing.Color.Transparent;
-			this.statusVrteshka.Image = TalvoVik.Properties.Resources.i_animated_loading_32_2;
-			this.statusVrteshka.Location = new System.Drawing.Point(482, 2);
-			this.statusVrteshka.Name = "statusVrteshka";
-			this.statusVrteshka.Size = new System.Drawing.Size(25, 24);
-			this.statusVrteshka.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-			this.statusVrteshka.TabIndex = 27;
-			this.statusVrteshka.TabStop = false;
-			this.statusVrteshka.Visible = false;
+			this.statusSpinner.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			this.statusSpinner.BackColor = System.Drawing.Color.Transparent;
+			this.statusSpinner.Image = TalvoVik.Properties.Resources.i_animated_loading_32_2;
+			this.statusSpinner.Location = new System.Drawing.Point(482, 2);
+			this.statusSpinner.Name = "statusSpinner";
+			this.statusSpinner.Size = new System.Drawing.Size(25, 24);
+			this.statusSpinner.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+			this.statusSpinner.TabIndex = 27;
+			this.statusSpinner.TabStop = false;
+			this.statusSpinner.Visible = false;
 			// 
 			// statusBar
 			// 
@@ -1300,7 +1300,7 @@ namespace TalvoVik
 			((System.ComponentModel.ISupportInitialize)(this.pbBigPeek)).EndInit();
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.statusVrteshka)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusSpinner)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.picBat)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbBTON)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbBTOFF)).EndInit();
@@ -1614,7 +1614,7 @@ namespace TalvoVik
 				this.startButton.Visible = false;
 				this.phoneDialWindowSubs.startButton.Visible = true;
 				this.phoneDialWindowSubs.label4.Visible = true;
-				this.statusVrteshka.Visible = false;
+				this.statusSpinner.Visible = false;
 				this.btn_Connect.Visible = false;
 				this.btn_Connect.Enabled = true;
 				this.previewTimer.Enabled = false;
@@ -1659,18 +1659,18 @@ namespace TalvoVik
 
 		public void PutUserCommandInQueue(int packet_type, byte[] data, int data_size)
 		{
-			if (packet_type == 14 && command_queue.Count > 50)
+			if (packet_type == UserCommand.SCREEN_IMAGE && command_queue.Count > 50)
 			{
 				return;
 			}
-			byte[] array = new byte[8 + data_size];
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(packet_type), 0, array, 0, 4);
-			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, array, 4, 4);
+			byte[] packet = new byte[8 + data_size];
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(packet_type), 0, packet, 0, 4);
+			System.Buffer.BlockCopy(System.BitConverter.GetBytes(data_size), 0, packet, 4, 4);
 			if (data != null)
 			{
-				System.Buffer.BlockCopy(data, 0, array, 8, data_size);
+				System.Buffer.BlockCopy(data, 0, packet, 8, data_size);
 			}
-			this.command_queue.Insert(0, array);
+			this.command_queue.Insert(0, packet);
 		}
 
 		public void TaskbarInfoClicked(object sender, EventArgs e)
@@ -2547,7 +2547,7 @@ namespace TalvoVik
 			this.ThreadReclaim = new Thread(new ThreadStart(this.Reclaim));
 			this.ThreadReclaim.Start();
 			bool retry = true;
-			this.UsedPortNum = 1234;
+			this.UsedPortNum = DEFAULT_PORT_NUM;
 			this.listener = new TcpListener(IPAddress.Any, this.UsedPortNum);
 			try
 			{
@@ -2574,16 +2574,10 @@ namespace TalvoVik
 					{
 						break;
 					}
-					object syncRoot;
-					Monitor.Enter(syncRoot = this.ClientSockets.SyncRoot);
-					try
+					lock (this.ClientSockets.SyncRoot)
 					{
 						int index = this.ClientSockets.Add(new ClientHandler(tcpClient, this));
 						((ClientHandler)this.ClientSockets[index]).Start();
-					}
-					finally
-					{
-						Monitor.Exit(syncRoot);
 					}
 				}
 			}
@@ -2870,10 +2864,10 @@ namespace TalvoVik
 			}
 			if (text == "idle")
 			{
-				this.statusVrteshka.Visible = false;
+				this.statusSpinner.Visible = false;
 				return;
 			}
-			this.statusVrteshka.Visible = true;
+			this.statusSpinner.Visible = true;
 		}
 
 		public void LockStatusBar(bool lockMe)
@@ -3062,7 +3056,7 @@ namespace TalvoVik
 					SMSView view = (SMSView)MainWin.smsView[i];
 					if (view != null)
 					{
-						this.statusVrteshka.Visible = false;
+						this.statusSpinner.Visible = false;
 						view.inputBox.Clear();
 						view.lblCharNum.Text = "0";
 					}
@@ -3233,11 +3227,11 @@ namespace TalvoVik
 		{
 			lock (((System.Collections.ICollection)this.input_queue).SyncRoot)
 			{
-				byte[] array = new byte[12];
-				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.Msg), 0, array, 0, 4);
-				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.WParam.ToInt32()), 0, array, 4, 4);
-				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.LParam.ToInt32()), 0, array, 8, 4);
-				this.input_queue.Enqueue(array);
+				byte[] input = new byte[12];
+				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.Msg), 0, input, 0, 4);
+				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.WParam.ToInt32()), 0, input, 4, 4);
+				System.Buffer.BlockCopy(System.BitConverter.GetBytes(m.LParam.ToInt32()), 0, input, 8, 4);
+				this.input_queue.Enqueue(input);
 			}
 		}
 
@@ -3266,7 +3260,7 @@ namespace TalvoVik
 					SMSView view = (SMSView)MainWin.smsView[i];
 					if (view != null)
 					{
-						this.statusVrteshka.Visible = true;
+						this.statusSpinner.Visible = true;
 					}
 				}
 			}
@@ -3423,12 +3417,12 @@ namespace TalvoVik
 
 		public byte[] StructToByteArray(object anything)
 		{
-			byte[] array = new byte[Marshal.SizeOf(anything)];
-			GCHandle handle = GCHandle.Alloc(array, GCHandleType.Pinned);
+			byte[] bytes = new byte[Marshal.SizeOf(anything)];
+			GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
 			IntPtr destination = handle.AddrOfPinnedObject();
 			Marshal.StructureToPtr(anything, destination, false);
 			handle.Free();
-			return array;
+			return bytes;
 		}
 
 		private void MainWin_Paint(object sender, PaintEventArgs e)

@@ -1254,7 +1254,7 @@ namespace TalvoVik
             }
             else if (mi.Text.StartsWith("Add"))
             {
-                NewContactDialog d = new NewContactDialog(2);
+                NewContactDialog d = new NewContactDialog(NewContactDialog.NEW_CONTACT_DIALOG_NEW_MODE);
                 d.mobile_phone_textbox.Text = phoneNumber.Trim();
                 d.ShowDialog(this);
                 d.Dispose();

@@ -94,7 +94,7 @@ namespace TalvoVik
         private bool InDragLoop()
         {
             // The shell sets this format to a nonzero value while it is running its drag loop.
-            return ((int)0 != (int)GetData("InShellDragLoop"));
+            return (0 != (int)GetData("InShellDragLoop"));
         }
         public delegate void HideDialogDelegate();
         public delegate void ShowDialogDelegate();
