@@ -194,7 +194,7 @@ namespace TalvoVik
             // Set Combobox Handle
             comboBox1Icon = new TextBoxMarginCustomise();
             comboBox1Icon.ImageList = this.imageList1;
-            comboBox1Icon.Icon = (int)0;
+            comboBox1Icon.Icon = 0;
             comboBox1Icon.Attach(this.pathCombo);
 
             // Sorting is by column with a file-browser rule set. GetFileListFromDevice turns

@@ -2197,24 +2197,24 @@ namespace TalvoVik
 
 				case 0x0084:   // WM_NCHITTEST
 					base.WndProc(ref m);
-					if (m.Msg == 0x84 && m.Result == new System.IntPtr((int)0x01)) //HTCLIENT
+					if (m.Msg == 0x84 && m.Result == new System.IntPtr(0x01)) //HTCLIENT
 					{
-						m.Result = new System.IntPtr((int)0x0002); //HTCAPTION
+						m.Result = new System.IntPtr(0x0002); //HTCAPTION
 						int x = (short)LOWORD(m.LParam); //mouse x position
 						int y = (short)HIWORD(m.LParam); //mouse y position
 		
 						Point clientPoint = this.PointToClient(new Point(x, y)); //get the point in the form
 						if ((clientPoint.X > this.Width - 20) && (clientPoint.Y > this.Height - 20)) //if the cursor is in a corner
-							m.Result = new System.IntPtr((int)17); //HTBOTTOMRIGHT, resize diagonally
+							m.Result = new System.IntPtr(17); //HTBOTTOMRIGHT, resize diagonally
 						//in all following statments, clientPoint is a cordinates of the mouse relative to the top left of form
 						else if (clientPoint.Y > this.Height - 5) //if the cursor is towards the bottom of the form
-							m.Result = new System.IntPtr((int)15); //HTBOTTOM, resize vertically
+							m.Result = new System.IntPtr(15); //HTBOTTOM, resize vertically
 						else if (clientPoint.X > this.Width - 5) //if the curosr is towards the right of the form
-							m.Result = new System.IntPtr((int)11); //HTRIGHT, resize horizontally
+							m.Result = new System.IntPtr(11); //HTRIGHT, resize horizontally
 						else if (clientPoint.X < (this.Width - (this.Width - 5))) //same as above, but left
-							m.Result = new System.IntPtr((int)10); //HTLEFT
+							m.Result = new System.IntPtr(10); //HTLEFT
 						else if (clientPoint.Y < (this.Height - (this.Height - 5))) //same as above, but top
-							m.Result = new System.IntPtr((int)12); //HTTOP
+							m.Result = new System.IntPtr(12); //HTTOP
 					}
 					return;
 
@@ -2759,7 +2759,7 @@ namespace TalvoVik
 					int imageIndex = 1;
 					for (int k = 0; k < thumbs_array.Length; k++)
 					{
-						if (!(thumbs_array[k].filename == string.Empty))
+						if (thumbs_array[k].filename != string.Empty)
 						{
 							if (thumbs_array[k].thumbnail_bmp != null)
 							{
